@@ -1,0 +1,10 @@
+namespace MSAvalon.Windows
+{
+	/// <summary>
+	/// Empty base for the animation collections.
+	/// </summary>
+	public abstract class Changeable
+	{
+		public Changeable() {}
+	}
+}

@@ -1,0 +1,12 @@
+namespace MSAvalon.Windows.Controls
+{
+    /// <summary>
+    /// Carries no data.
+    /// </summary>
+    public class ClickEventArgs
+    {
+        public ClickEventArgs()
+        {
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using System.Collections.Specialized;
+using System.Xml;
+using NORROTO;
+using MSAvalon.Windows;
+using MSAvalon.Windows.Media;
+
+namespace MSAvalon.Windows.Shapes
+{	
+	/// <summary>
+	/// An open shape; unlike Polygon the last point is not joined to the first.
+	/// </summary>
+	public class Polyline : MSAvalon.Windows.Shapes.Shape
+    {
+		public static DependencyProperty PointsProperty = new DependencyProperty("POINTS");
+
+        public Polyline()
+        {
+        }
+
+		internal override DependencyProperty DependencyPropertyFromString(string DepName)
+		{
+			switch (DepName)
+			{
+				case "POINTS":
+					return PointsProperty;
+
+			}
+			return base.DependencyPropertyFromString(DepName);
+		}
+
+		internal override bool LoadAttribute(object dp, string AttributeValue)
+		{
+			if (dp == PointsProperty)
+				SetValue(dp, LoadPointValues(AttributeValue));
+			else
+				base.LoadAttribute(dp, AttributeValue);
+			return true;
+		}
+
+		/// <summary>
+		/// Numbers are read in pairs; an odd trailing number is dropped, e.g. "1 2 3" gives one
+		/// point (1,2).
+		/// </summary>
+		private PointCollection LoadPointValues(string stringValues)
+		{
+			_graphicsPathForHitTest = new GraphicsPath();
+			StringCollection tokens = MiscStrings.StringListFromString(stringValues);
+			PointF [] pts = new PointF[tokens.Count/2];
+			PointCollection points = new PointCollection();
+			int i = 0;
+
+			for(int j = 0; j < tokens.Count-1; j++)
+			{
+				float x = Convert.ToSingle(tokens[j]);
+				float y = Convert.ToSingle(tokens[j+1]);
+				pts[i].X = x;
+				pts[i].Y = y;
+
+				points.Add(new Point(x, y));
+				j++;
+				i++;
+			}
+			// AddLines needs at least one point, so an empty list fails here.
+			_graphicsPathForHitTest.AddLines(pts);
+			_bbox = _graphicsPathForHitTest.GetBounds();
+
+			return points;
+		}
+
+		public PointCollection Points
+		{
+			get
+			{
+				return GetValue(PointsProperty) as PointCollection;
+			}
+			set
+			{
+				SetValue(PointsProperty, value);
+			}
+		}
+
+		internal override void AddXmlAttributes(XmlElement thisElement)
+		{
+			base.AddXmlAttributes(thisElement);
+
+			PointCollection points = GetValue(Polyline.PointsProperty) as PointCollection;
+			if(points == null)
+				return;
+
+			// Written back as space-separated X Y pairs using the current culture's number format.
+			PointF [] pts = points.PointCollectionAsPointF();
+			string val = "";
+			for(int i = 0; i < points.Count; i++)
+			{
+				val += pts[i].X.ToString();
+				val += " ";
+				val += pts[i].Y.ToString();
+				val += " ";
+			}
+			AddAttribute(thisElement, "Points", val);
+		}
+    }
+}
