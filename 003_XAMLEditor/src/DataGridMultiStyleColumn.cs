@@ -173,6 +173,17 @@ namespace XAMLEditor
 		}// scrolling
 		#endregion
 		/// <summary>
+		///		The grid's vertical scroll bar. A grid may hold it among its controls only while it
+		///		is shown; without it the first row is at the top, as with a new bar at 0.
+		/// </summary>
+		private ScrollBar verticalScrollBar()
+		{
+			foreach (Control control in datagrid.Controls)
+				if (control is VScrollBar) return (ScrollBar)control;
+			return new VScrollBar();
+		}
+
+		/// <summary>
 		/// 	refresh method, method sets all controls visibility which are in graph and furter
 		///		checks for the type of the data to find out what type of control (combobox or textbox) is needed to display it
 		/// 	
@@ -182,9 +193,9 @@ namespace XAMLEditor
 			if (this.refreshEnabled==true)
 			{	//don't refresh unless refreshEnabled is true
 				string data="";
-				// The grid's control at index 1 is taken to be the vertical scroll bar. Its Value
-				// serves as the index of the first visible row.
-				int cnt=((ScrollBar)datagrid.Controls[1]).Value;
+				// The Value of the grid's vertical scroll bar serves as the index of the first
+				// visible row.
+				int cnt=verticalScrollBar().Value;
 				int upperLimit=cnt+datagrid.VisibleRowCount;
 				//necessary only for underflow and overflow of index often caught on the next two lines
 				if (upperLimit>this.attributesTypes.Count) upperLimit=this.attributesTypes.Count-1;
@@ -357,7 +368,7 @@ namespace XAMLEditor
 		/// </summary>
 		public void Abort()
 		{	//scroll back to beginning of data showing first control
-			System.Windows.Forms.ScrollBar tempScrollBar=(ScrollBar)datagrid.Controls[1];
+			System.Windows.Forms.ScrollBar tempScrollBar=verticalScrollBar();
 			tempScrollBar.Value=0;
 			this.okToPaint=false;
 			this.refreshEnabled=false;
@@ -530,6 +541,9 @@ namespace XAMLEditor
 									bounds.Width,
 									bounds.Height);
 								newBounds.Size=this.GetPreferredSize();
+								// A combo box keeps the height its font gives it; asking for another
+								// moves it on every paint, and each move paints the grid again.
+								newBounds.Height=this.cb.Height;
 								this.cb.Bounds=newBounds;
 								
 								// While invisible is set, controls are moved but kept hidden.
@@ -653,14 +667,14 @@ namespace XAMLEditor
 		{
 			// Counts every attach call of every instance, including calls with a null grid. The
 			// first call overall only stores the grid. The column lookup and control building
-			// start at the second call.
+			// start at the second call, once the grid has a DataSource.
 			count++;
 			if (grid != null) 
 			{
 				this.datagrid = grid;
 				base.SetDataGridInColumn(grid);
 			}
-			if (grid != null && count >=2)
+			if (grid != null && count >=2 && grid.DataSource != null)
 			{
 				bool foundTypeColumn=false;
 				bool foundNameColumn=false;

@@ -16,6 +16,8 @@ using XAMLEditor.Data;
 
 namespace XAMLEditor.GUI
 {
+	using Color = System.Drawing.Color;
+
 	/// <summary>
 	/// Summary description for XAMLEditorGUI.
 	/// </summary>
@@ -1320,6 +1322,10 @@ namespace XAMLEditor.GUI
 
 				DataSet MyDataSet = mware.getGridAttributesDataSet();
 				dataGridAttributes.DataSource = MyDataSet.Tables["myTable"].DefaultView;
+				// Attaches the columns to the grid again now that it has rows, so the value
+				// column builds its editors.
+				multiStyleColumn.DataGridTableStyle.DataGrid = null;
+				multiStyleColumn.DataGridTableStyle.DataGrid = dataGridAttributes;
 				this.dataGridAttributes.Visible = true;
 				this.dataGridAttributes.Refresh();
 

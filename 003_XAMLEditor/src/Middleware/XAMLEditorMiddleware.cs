@@ -583,6 +583,135 @@ namespace XAMLEditor.Middleware
         }
 
         /// <summary>
+        /// "Up" from a first-level submenu: unloads the submenu, empties the menu stacks
+        /// and loads the main menu again.
+        /// </summary>
+        public int loadMainMenu(object sender, EventArgs e)
+        {
+            unloadMenu();
+            menuNameStack.Clear();
+            menuEHStack.Clear();
+            return loadMainMenu();
+        }
+
+        /// <summary>
+        /// Loads the buttons of a category, or of a menuItem of type menu, from the categories
+        /// file. Button 0 is "Up", which goes back through the menu stacks; "Up" itself reloads
+        /// the menu one level above the one shown. Returns the length of the longest button text.
+        /// </summary>
+        public int loadSubMenu(object sender, EventArgs e)
+        {
+            string menuName = ((Button) sender).Text;
+            EventHandler upEH = lastMenu;
+
+            unloadMenu();
+
+            if (menuName == "Up")
+            {
+                popMenuName();
+                popMenuEH();
+                menuName = popMenuName();
+                upEH = popMenuEH();
+            }
+
+            pushMenuName(menuName);
+            pushMenuEH(upEH);
+
+            XmlDocument structureFile = new XmlDocument();
+            structureFile.Load(xmlDirectory + menuStructureFile);
+
+            XmlNodeList menuItems = null;
+            foreach (XmlElement menu in structureFile.SelectNodes("//category | //menuItem[@type='menu']"))
+                if (menu.GetAttribute("name") == menuName)
+                {
+                    menuItems = menu.SelectNodes("menuItem");
+                    break;
+                }
+
+            Button upButton = (Button) Buttons[0];
+            upButton.Text = "Up";
+            upButton.Click += upEH;
+            ButtonEHlist.Add(upEH);
+            upButton.Visible = true;
+
+            int longest = upButton.Text.Length;
+            int count = 1;
+
+            foreach (XmlElement menuItem in menuItems)
+            {
+                if (count >= Buttons.Count)
+                    this.GUI.buttonAdder(1);
+
+                Button subMenuButton = (Button) Buttons[count++];
+                subMenuButton.Text = menuItem.GetAttribute("name");
+                ////the program to run or the help to show, for StartProcess
+                subMenuButton.Tag = menuItem.GetAttribute("path");
+
+                EventHandler itemEH = getMenuItemEH(menuItem.GetAttribute("type"), subMenuButton.Text);
+                subMenuButton.Click += itemEH;
+                ButtonEHlist.Add(itemEH);
+
+                if (longest < subMenuButton.Text.Length)
+                    longest = subMenuButton.Text.Length;
+
+                subMenuButton.Visible = true;
+            }
+
+            setToolTips("sub", count);
+
+            for (int i = count; i < Buttons.Count; i++)
+            {
+                Button clearloadButton = (Button) Buttons[i];
+                clearloadButton.Text = "";
+                clearloadButton.Visible = false;
+            }
+
+            senderName = menuName;
+            lastMenu = loadSubMenuEH;
+
+            return longest;
+        }
+
+        /// <summary>
+        /// The items of the File, Setup and Help menus are known by their name; elements,
+        /// submenus and the other help items by their type.
+        /// </summary>
+        private EventHandler getMenuItemEH(string type, string name)
+        {
+            switch (name)
+            {
+                case "New File": return NewFileButtonEH;
+                case "Open File": return OpenFileButtonEH;
+                case "Save File":
+                case "Save File As ...": return SaveButtonEH;
+                case "Print File": return PrintFileButtonEH;
+                case "Print Preview": return PrintPreviewButtonEH;
+                case "Run File": return StartProcessEH;
+                case "Preferences": return loadTerminalEH;
+                case "Load Preferences": return loadPreferencesEH;
+                case "Save Preferences": return savePreferencesEH;
+                case "Add Category": return addCategoryXMLEH;
+                case "Delete Category": return deleteCategoryXMLEH;
+                case "Change Category Items": return changeCategoryItemsXMLEH;
+                case "Add Element": return addElementXMLEH;
+                case "Delete Element": return deleteElementXMLEH;
+                case "Change Element Items": return changeElementItemsXMLEH;
+                case "About": return OpenAboutDialogEH;
+                case "Register": return registerEH;
+                case "Check Registration": return CheckRegistrationEH;
+            }
+
+            if (type == "element")
+                return loadTerminalEH;
+            if (type == "menu")
+                return loadSubMenuEH;
+            if (type == "help" || type == "webhelp")
+                return StartProcessEH;
+
+            return nothingEH;
+        }
+
+        /// <summary>
         /// We call this method to remove all the EventHandlers from the previous menu 
         /// before we load it up with new event handlers
         /// </summary>
