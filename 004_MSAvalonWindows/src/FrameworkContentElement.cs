@@ -1,5 +1,4 @@
 using System.Collections;
-using MSAvalon.Windows.Internal;
 using MSAvalon.Windows.Input;
 using MSAvalon.Windows.Media;
 using MSAvalon.Windows.Media.Animation;

@@ -6,7 +6,6 @@ using MSAvalon.Windows.Controls;
 using MSAvalon.Windows.Documents;
 using MSAvalon.Windows.Input;
 using MSAvalon.Windows.Media;
-using MSAvalon.Windows.Media.Imaging;
 using MSAvalon.Windows.Media.Animation;
 
 namespace MSAvalon.Windows

@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 
 using MSAvalon.Windows.Serialization;
 using MSAvalon.Windows.Input;
-using MSAvalon.Windows.Annotations;
 using MSAvalon.Windows.Media;
 using MSAvalon.Windows.Media.Animation;
 
@@ -291,7 +290,7 @@ namespace MSAvalon.Windows.Controls
             {
                 fe.OnNewParent(this);
             }
-            this.childrenList.Add(o);
+            this._children.Add(o);
         }
 
         /// <summary>

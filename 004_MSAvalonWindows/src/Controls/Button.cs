@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 
 using MSAvalon.Windows.Media;
-using MSAvalon.Windows.Annotations;
 
 using MSAvalon.Windows.Controls;
 using MSAvalon.Windows.Input;

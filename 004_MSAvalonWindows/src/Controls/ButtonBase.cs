@@ -2,7 +2,6 @@ using System.Windows;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-using MSAvalon.Windows.Annotations;
 using MSAvalon.Windows.Input;
 
 using Brush = MSAvalon.Windows.Media.Brush;

@@ -10,7 +10,6 @@ using MSAvalon.Windows.Media;
 
 using MSAvalon.Windows.Serialization;
 using MSAvalon.Windows.Media.Animation;
-using MSAvalon.Windows.Annotations;
 
 
 namespace MSAvalon.Windows.Controls
@@ -90,7 +89,7 @@ namespace MSAvalon.Windows.Controls
                 {
                     GraphicsState gs = g.Save();
 
-                    Matrix m = new Matrix();
+                    System.Drawing.Drawing2D.Matrix m = new System.Drawing.Drawing2D.Matrix();
                     m.Translate((float)x, (float)y, MatrixOrder.Append);
                     g.Transform = m;
 

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-using MSAvalon.Windows.Annotations;
 
 using MSAvalon.Windows.Input;
 

@@ -8,7 +8,6 @@ using System.Drawing.Drawing2D;
 using MSAvalon.Windows.Serialization;
 
 using MSAvalon.Windows.Media.Animation;
-using MSAvalon.Windows.Annotations;
 using MSAvalon.Windows.Controls;
 
 namespace MSAvalon.Windows.Controls

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using MSAvalon.Windows.Media;
-using MSAvalon.Windows.Annotations;
 
 using MSAvalon.Windows.Controls;
 using MSAvalon.Windows.Controls.Primitives;

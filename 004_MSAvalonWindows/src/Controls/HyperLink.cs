@@ -27,7 +27,7 @@ namespace MSAvalon.Windows.Controls
 		{
 			if (dp == NavigateUriProperty)
 			{
-				this.SetValue(dp, MSAvalon.Windows.NORROTO.MiscWeb.URIFromString(AttributeValue));
+				this.SetValue(dp, NORROTO.MiscWeb.URIFromString(AttributeValue));
 			}
 			else
 			{

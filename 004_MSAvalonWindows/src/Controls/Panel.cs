@@ -3,7 +3,6 @@ using System.Windows;
 using System.Xml;
 using System.Xml.Serialization;
 
-using MSAvalon.Windows.Annotations;
 using MSAvalon.Windows.Serialization;
 using MSAvalon.Windows.Media;
 
@@ -172,7 +171,7 @@ namespace MSAvalon.Windows.Controls
             {
                 fe.OnNewParent(this);
             }
-            this.childrenList.Add(o);
+            this._children.Add(o);
         }
 
         public void AddText(string s)

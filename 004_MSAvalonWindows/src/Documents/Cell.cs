@@ -1,6 +1,5 @@
 using System.Collections;
 
-using MSAvalon.Windows.Internal;
 using MSAvalon.Windows;
 using MSAvalon.Windows.Serialization;
 

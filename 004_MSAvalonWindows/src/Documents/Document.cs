@@ -5,7 +5,7 @@ using MSAvalon.Windows.Controls;
 namespace MSAvalon.Windows.Documents
 {
     /// <summary>
-    /// Top-level document element; children go into the layout queue aq.
+    /// Top-level document element; its children are drawn in the order they are added.
     /// </summary>
     public class Document : FrameworkElement, IAddChild
     {
@@ -23,7 +23,7 @@ namespace MSAvalon.Windows.Documents
                 // Only FrameworkElement children are given this document as parent.
                 fe.OnNewParent(this);
             }
-            aq.Add(o);
+            _children.Add(o);
         }
 
         public void AddText(string s)

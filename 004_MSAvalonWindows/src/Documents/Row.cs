@@ -1,6 +1,5 @@
 using System.Collections;
 
-using MSAvalon.Windows.Internal;
 using MSAvalon.Windows;
 using MSAvalon.Windows.Serialization;
 
@@ -107,7 +106,7 @@ namespace MSAvalon.Windows.Documents
             {
                 fe.OnNewParent(this);
             }
-            aq.Add(o);
+            _children.Add(o);
         }
      
         public void AddText(string s)

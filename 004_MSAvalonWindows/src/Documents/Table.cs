@@ -73,7 +73,7 @@ namespace MSAvalon.Windows.Documents
             {
                 fe.OnNewParent(this);
             }
-            aq.Add(o);
+            _children.Add(o);
         }
 
         public void AddText(string s)

@@ -1,4 +1,3 @@
-using MSAvalon.Windows.Internal;
 using MSAvalon.Windows;
 using MSAvalon.Windows.Serialization;
 

@@ -5,6 +5,7 @@ namespace MSAvalon.Windows.Media
   using System.Xml;
   using System.Drawing;
   using System.Drawing.Drawing2D;
+  using Point = MSAvalon.Windows.Point;
   
   /// <summary>
   /// Holds its outline as a list of figures, each a list of segments; the drawable path is rebuilt
@@ -195,7 +196,7 @@ namespace MSAvalon.Windows.Media
               
               PointF CenterArc      = new PointF((float)cx, (float)cy);
 
-              Matrix topLeft = new Matrix();
+              System.Drawing.Drawing2D.Matrix topLeft = new System.Drawing.Drawing2D.Matrix();
               // This rotates the start and end points back by the ellipse's rotation, so their
               // angles can be measured on an axis-aligned ellipse.
               topLeft.RotateAt(-rotdeg, CenterArc); 
@@ -231,7 +232,7 @@ namespace MSAvalon.Windows.Media
                 sweepAngle -= 360;
               }
               
-              Matrix topLeftRotate = new Matrix();
+              System.Drawing.Drawing2D.Matrix topLeftRotate = new System.Drawing.Drawing2D.Matrix();
               // The arc is built axis-aligned around the centre and then rotated forward about
               // that same centre by the ellipse's rotation.
               topLeftRotate.RotateAt(rotdeg, CenterArc); 

@@ -4,6 +4,7 @@ namespace MSAvalon.Windows.Media
   using System.Collections;
   using System.Collections.Specialized;
   using System.Drawing;
+  using Point = MSAvalon.Windows.Point;
   
   public class PointCollection : ArrayList
   {

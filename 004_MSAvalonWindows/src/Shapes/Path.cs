@@ -63,7 +63,7 @@ namespace MSAvalon.Windows.Shapes
 
 		internal override bool DrawXAML(Graphics g)
 		{
-			Brush brush = GetFillBrush();
+			System.Drawing.Brush brush = GetFillBrush();
 			
 			if(brush != null)
 			{
@@ -103,7 +103,7 @@ namespace MSAvalon.Windows.Shapes
 		/// <summary>
 		/// Recurses into collections so nested geometry is filled piece by piece.
 		/// </summary>
-		private void DrawGeometry(Graphics g, Brush brush, Geometry geometry)
+		private void DrawGeometry(Graphics g, System.Drawing.Brush brush, Geometry geometry)
 		{
 			GeometryCollection gc = (geometry as GeometryCollection);
 			if(gc != null)
@@ -145,7 +145,7 @@ namespace MSAvalon.Windows.Shapes
 		public override void Reset()
 		{
 			base.Reset();
-			Brush fillBrush = GetFillBrush();
+			System.Drawing.Brush fillBrush = GetFillBrush();
 			Pen fillPen = GetFillPen();
 			
 			if(fillBrush == null && fillPen == null)

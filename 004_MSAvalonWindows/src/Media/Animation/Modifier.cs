@@ -57,6 +57,35 @@ namespace MSAvalon.Windows.Media.Animation
 			return OnGetValue(baseValue);
 		}
 		
+		/// <summary>
+		/// Reads the timing attributes, their names upper-cased. Times are whole seconds, or
+		/// "Indefinite"; FILL and RESTART take the names of TimeFill and TimeRestart.
+		/// </summary>
+		internal virtual bool LoadAttribute(object dp, string AttributeValue)
+		{
+			switch(dp.ToString())
+			{
+				case "BEGIN": _begin = new TimeSyncValue(new Time(AttributeValue));
+					break;
+				case "END": _end = new TimeSyncValue(new Time(AttributeValue));
+					break;
+				case "DURATION": _duration = new Time(AttributeValue);
+					break;
+				case "REPEATDURATION": _repeatDuration = new Time(AttributeValue);
+					break;
+				case "AUTOREVERSE": AutoReverse = Convert.ToBoolean(AttributeValue);
+					break;
+				case "REPEATCOUNT": _repeatCount = Convert.ToDouble(AttributeValue);
+					break;
+				case "FILL": _fill = (TimeFill)Enum.Parse(typeof(TimeFill), AttributeValue, true);
+					break;
+				case "RESTART": _restart = (TimeRestart)Enum.Parse(typeof(TimeRestart), AttributeValue, true);
+					break;
+				default: return false;
+			}
+			return true;
+		}
+
 		protected virtual object OnGetValue(object baseValue)
 		{
 			return null;

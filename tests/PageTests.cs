@@ -1,0 +1,48 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using XAMLView;
+
+namespace Tests
+{
+	/// <summary>
+	/// Pages loaded through XAMLViewControl.src and drawn by Render, as the browser does.
+	/// </summary>
+	public class PageTests
+	{
+		internal static string PagePath(string name)
+		{
+			return Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pages"), name);
+		}
+
+		/// <summary>
+		/// Shows the page in a control of 400 by 300 on a form and returns what Render drew.
+		/// </summary>
+		internal static Bitmap Render(XAMLViewControl view, string page)
+		{
+			Form form = new Form();
+			form.ClientSize = new Size(400, 300);
+			view.Dock = DockStyle.Fill;
+			form.Controls.Add(view);
+			form.Show();
+			view.src = PagePath(page);
+			view.Render();
+			return (Bitmap) typeof(XAMLViewControl).GetField("_buffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+		}
+
+		[Fact]
+		public void ShapesPageDrawsItsColoursInPlace()
+		{
+			XAMLViewControl view = new XAMLViewControl();
+			Bitmap drawn = Render(view, "shapes.xaml");
+
+			Assert.NotNull(view.NavigationApplication);
+			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(70, 50).ToArgb());
+			Assert.Equal(Color.Red.ToArgb(), drawn.GetPixel(250, 100).ToArgb());
+			Assert.Equal(Color.White.ToArgb(), drawn.GetPixel(380, 280).ToArgb());
+		}
+	}
+}
