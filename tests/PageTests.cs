@@ -44,5 +44,19 @@ namespace Tests
 			Assert.Equal(Color.Red.ToArgb(), drawn.GetPixel(250, 100).ToArgb());
 			Assert.Equal(Color.White.ToArgb(), drawn.GetPixel(380, 280).ToArgb());
 		}
+	
+		[Fact]
+		public void ZoomReachesTheChildrenOfANestedCanvas()
+		{
+			XAMLViewControl view = new XAMLViewControl();
+			Render(view, "offset.xaml");
+			view.Zoom = 2;
+			view.Render();
+			Bitmap drawn = (Bitmap) typeof(XAMLViewControl).GetField("_buffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+
+			// The square at (100, 50) to (140, 90) of the page lies at (200, 100) to (280, 180).
+			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(270, 170).ToArgb());
+			Assert.Equal(Color.White.ToArgb(), drawn.GetPixel(120, 70).ToArgb());
+		}
 	}
 }

@@ -44,7 +44,7 @@ namespace XAMLBrowser
 			}
 
 			_lastItem = _item;
-			ChangingURL();
+			ChangingURL(false);
 		}
 
 		/// <summary>
@@ -59,7 +59,7 @@ namespace XAMLBrowser
 			_item = _forewardStack.Pop() as MRUItem;
 			_lastItem = _item;
 
-			ChangingURL();
+			ChangingURL(true);
 		}
 
 		/// <summary>
@@ -75,7 +75,7 @@ namespace XAMLBrowser
 			}
 		}
 
-		private void ChangingURL() {
+		private void ChangingURL(bool forward) {
 			if(_item.bIsIE) {
 				xamlViewControl.Visible = false;
 				webBrowser.Visible = true;
@@ -90,7 +90,7 @@ namespace XAMLBrowser
 			// Navigation failures are swallowed; the chosen view is already visible.
 			try {
 				if(_item.bIsIE) {
-					webBrowser.GoBack();
+					if(forward) webBrowser.GoForward(); else webBrowser.GoBack();
 				} else {
 					xamlViewControl.src = _item.url;
 				}

@@ -74,6 +74,7 @@ namespace XAMLBrowser
 		public MainForm()
 		{
 			LoadUserSettings();
+			System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(_userSettings.Language);
 			InitializeComponent();
 			RefreshFavorites();
 			SetToolTips();
@@ -97,7 +98,10 @@ namespace XAMLBrowser
 			permissionSet.Demand();
 			
 			policy.RootCodeGroup.PolicyStatement = new PolicyStatement(permissionSet);
-			AppDomain.CurrentDomain.SetAppDomainPolicy(policy);
+			// Runtimes without code access security policy (.NET 4, Mono) refuse the policy; the
+			// program goes on without it.
+			try { AppDomain.CurrentDomain.SetAppDomainPolicy(policy); }
+			catch (SystemException) {}
 		}
 		public void RefreshFavorites()
 		{

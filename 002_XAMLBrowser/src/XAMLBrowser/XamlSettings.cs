@@ -188,8 +188,9 @@ namespace XAMLBrowser
 
 		public string Url()
 		{
-			// An address of " proxy " with port "8080" gives "proxy:8080".
-			return address.Length>0 ? address.Trim() + ":" + port : "";
+			// An address of " proxy " with port "8080" gives "http://proxy:8080"; an address that
+			// names its scheme keeps it.
+			return address.Length>0 ? (address.IndexOf("://") == -1 ? "http://" : "") + address.Trim() + ":" + port : "";
 		}
 
 		public Uri Address()

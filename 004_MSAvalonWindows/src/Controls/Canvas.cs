@@ -91,7 +91,7 @@ namespace MSAvalon.Windows.Controls
 
                     System.Drawing.Drawing2D.Matrix m = new System.Drawing.Drawing2D.Matrix();
                     m.Translate((float)x, (float)y, MatrixOrder.Append);
-                    g.Transform = m;
+                    g.MultiplyTransform(m);
 
                     fe.Measure(size);
                     fe.Arrange(size);

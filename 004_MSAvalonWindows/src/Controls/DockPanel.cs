@@ -156,7 +156,7 @@ namespace MSAvalon.Windows.Controls
                             availRect = new RectangleF(0, 0, 0, 0);
                             break;
                     }
-                    g.Transform = m;
+                    g.MultiplyTransform(m);
                     fe.DrawXAML(g);
                     g.Restore(gs);
                 }

@@ -54,7 +54,7 @@ namespace MSAvalon.Windows.Controls
                 GraphicsState gs = g.Save();
                 System.Drawing.Drawing2D.Matrix m = new System.Drawing.Drawing2D.Matrix();
                 m.Translate((float)x, (float)y, MatrixOrder.Append);
-                g.Transform = m;
+                g.MultiplyTransform(m);
 
 				fe.DrawXAML(g);                
                 g.Restore(gs);

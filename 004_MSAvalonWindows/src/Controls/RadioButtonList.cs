@@ -29,7 +29,7 @@ namespace MSAvalon.Windows.Controls
 				System.Drawing.Drawing2D.GraphicsState gs = g.Save();
 				System.Drawing.Drawing2D.Matrix m = new System.Drawing.Drawing2D.Matrix();
 				m.Translate((float)top, (float)left, System.Drawing.Drawing2D.MatrixOrder.Append );
-				g.Transform = m;
+				g.MultiplyTransform(m);
 				FrameworkElement lc = children.Current as FrameworkElement;
 				// s is passed by value and never grows, so every offset increment and the widths
 				// stay at the default size.
