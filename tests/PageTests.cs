@@ -23,8 +23,13 @@ namespace Tests
 		/// </summary>
 		internal static Bitmap Render(XAMLViewControl view, string page)
 		{
+			return Render(view, page, 400, 300);
+		}
+
+		internal static Bitmap Render(XAMLViewControl view, string page, int width, int height)
+		{
 			Form form = new Form();
-			form.ClientSize = new Size(400, 300);
+			form.ClientSize = new Size(width, height);
 			view.Dock = DockStyle.Fill;
 			form.Controls.Add(view);
 			form.Show();
@@ -57,6 +62,21 @@ namespace Tests
 			// The square at (100, 50) to (140, 90) of the page lies at (200, 100) to (280, 180).
 			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(270, 170).ToArgb());
 			Assert.Equal(Color.White.ToArgb(), drawn.GetPixel(120, 70).ToArgb());
+		}
+	
+		[Fact]
+		public void ShapesPanelsBrushesAndTransformsDrawWhereThePageSays()
+		{
+			Bitmap drawn = Render(new XAMLViewControl(), "drawing.xaml", 700, 300);
+
+			Assert.Equal(Color.Purple.ToArgb(), drawn.GetPixel(340, 37).ToArgb());    // Polygon
+			Assert.Equal(Color.Yellow.ToArgb(), drawn.GetPixel(580, 30).ToArgb());    // Transparent over yellow
+			Assert.Equal(Color.Teal.ToArgb(), drawn.GetPixel(265, 85).ToArgb());      // PathGeometry
+			Assert.Equal(Color.Coral.ToArgb(), drawn.GetPixel(590, 160).ToArgb());    // SkewTransform
+			Assert.Equal(Color.Red.ToArgb(), drawn.GetPixel(160, 170).ToArgb());      // DockPanel, Left
+			Assert.Equal(Color.Green.ToArgb(), drawn.GetPixel(240, 150).ToArgb());    // DockPanel, Top
+			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(240, 185).ToArgb());     // DockPanel, Fill
+			Assert.Equal(Color.Green.ToArgb(), drawn.GetPixel(500, 25).ToArgb());     // Style="{GreenShape}"
 		}
 	}
 }

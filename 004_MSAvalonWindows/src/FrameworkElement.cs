@@ -240,7 +240,7 @@ namespace MSAvalon.Windows
 			if(scb!=null)
 			{
 				if(scb.Color!=Color.Empty)
-					brush = new SolidBrush(Color.FromArgb((int)(scb.Opacity*Opacity*255),scb.Color));
+					brush = new SolidBrush(Color.FromArgb((int)(scb.Opacity*Opacity*scb.Color.A),scb.Color));
 			}
 			else
 			{

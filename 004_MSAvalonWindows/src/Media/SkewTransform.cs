@@ -25,8 +25,8 @@ namespace MSAvalon.Windows.Media
 				}
 			}
 		/// <summary>
-		/// The angles in degrees are copied raw into _value after the setter has rebuilt the
-		/// matrix; keys handled by the base do not trigger a rebuild here.
+		/// Setting an angle rebuilds the matrix; keys handled by the base do not trigger a rebuild
+		/// here.
 		/// </summary>
 		internal override bool LoadAttribute(object dp, string AttributeValue) 
 		{		
@@ -34,11 +34,9 @@ namespace MSAvalon.Windows.Media
 			{
 				case "ANGLEX":
 					this.AngleX = System.Convert.ToDouble(AttributeValue);
-					this._value.M21 = this.AngleX;
 					break;
 				case "ANGLEY":
 					this.AngleY = System.Convert.ToDouble(AttributeValue);
-					this._value.M12 = this.AngleY;
 					break;
 				default:
 					base.LoadAttribute(dp, AttributeValue);

@@ -162,7 +162,7 @@ namespace MSAvalon.Windows.Navigation
                     case "RectangleWidth":
                     case "RectangleHeight":
                     case "RectangleTop":
-                    case "RectangLeft":
+                    case "RectangleLeft":
                         DoLengthProperty(ParentElement, currentNode, dp);
                         return null;
 
@@ -429,7 +429,7 @@ namespace MSAvalon.Windows.Navigation
                         element.LoadAttribute(dp, attrib.Value);
                     }
                 }
-                element.Measure(new Size(MainWindow.Height.Value, MainWindow.Width.Value));
+                element.Measure(new Size(MainWindow.Width.Value, MainWindow.Height.Value));
                 foreach (System.Xml.XmlNode childNode in currentNode.ChildNodes)
                 {
                     if (childNode.NodeType == System.Xml.XmlNodeType.Element)

@@ -83,6 +83,35 @@ namespace MSAvalon.Windows.Shapes
 			}
 		}
 
+		/// <summary>
+		/// Fills and outlines the figure through Points, the last point left open.
+		/// </summary>
+		internal override bool DrawXAML(Graphics g)
+		{
+			PointCollection points = Points;
+			if (points == null)
+				return true;
+
+			GraphicsPath path = new GraphicsPath();
+			path.AddLines(points.PointCollectionAsPointF());
+
+			System.Drawing.Brush fillBrush = GetFillBrush();
+			if (fillBrush != null)
+			{
+				g.FillPath(fillBrush, path);
+				fillBrush.Dispose();
+			}
+			UpdateHitTestValues(path, g);
+
+			System.Drawing.Pen fillPen = GetFillPen();
+			if (fillPen != null)
+			{
+				g.DrawPath(fillPen, path);
+				fillPen.Dispose();
+			}
+			return true;
+		}
+
 		internal override void AddXmlAttributes(XmlElement thisElement)
 		{
 			base.AddXmlAttributes(thisElement);
