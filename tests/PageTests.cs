@@ -78,5 +78,59 @@ namespace Tests
 			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(240, 185).ToArgb());     // DockPanel, Fill
 			Assert.Equal(Color.Green.ToArgb(), drawn.GetPixel(500, 25).ToArgb());     // Style="{GreenShape}"
 		}
+	
+		/// <summary>
+		/// Whether any pixel of the area has the colour.
+		/// </summary>
+		internal static bool Shows(Bitmap drawn, Rectangle area, Color color)
+		{
+			for (int x = area.Left; x < area.Right; x++)
+				for (int y = area.Top; y < area.Bottom; y++)
+					if (drawn.GetPixel(x, y).ToArgb() == color.ToArgb())
+						return true;
+			return false;
+		}
+
+		[Fact]
+		public void TextAndTableRowsDraw()
+		{
+			Bitmap drawn = Render(new XAMLViewControl(), "text.xaml");
+
+			Assert.True(Shows(drawn, new Rectangle(10, 10, 150, 30), Color.Blue));      // Text, Foreground
+			Assert.True(Shows(drawn, new Rectangle(10, 40, 150, 25), Color.Red));       // bold Text
+			Assert.True(Shows(drawn, new Rectangle(150, 80, 1, 60), Color.LightGreen)); // first Row
+			Assert.True(Shows(drawn, new Rectangle(150, 80, 1, 60), Color.LightBlue));  // second Row
+			Assert.True(Shows(drawn, new Rectangle(150, 120, 120, 60), Color.Green));   // a Cell's Rectangle
+		}
+	
+		/// <summary>
+		/// A left click at (x, y) of the control, handed on as Windows Forms does.
+		/// </summary>
+		internal static void Click(XAMLViewControl view, int x, int y)
+		{
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+			foreach (string handler in new string[] {"OnMouseMove", "OnMouseDown", "OnMouseUp", "OnClick"})
+				typeof(XAMLViewControl).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] {e});
+			view.Render();
+		}
+
+		[Fact]
+		public void ControlsFollowTheMouseAndTheKeys()
+		{
+			XAMLViewControl view = new XAMLViewControl();
+			Render(view, "controls.xaml");
+			MSAvalon.Windows.Application page = view.NavigationApplication;
+
+			Click(view, 15, 62);
+			Assert.True(((MSAvalon.Windows.Controls.CheckBox) page.FindResource("check")).Checked);
+
+			Click(view, 155, 94);
+			Assert.Equal(2, ((MSAvalon.Windows.Controls.ListBox) page.FindResource("list")).SelectedIndex);
+
+			Click(view, 50, 180);
+			System.Windows.Forms.TextBox keys = (System.Windows.Forms.TextBox) view.Controls[0];
+			keys.AppendText("!");
+			Assert.Equal("Type here!", ((MSAvalon.Windows.Controls.TextBox) page.FindResource("box")).Text);
+		}
 	}
 }

@@ -21,8 +21,8 @@ namespace MSAvalon.Windows.Controls
 			children.Reset();
 			Size s = new Size();
 
-			float origTop = (float)this.GetDoubleValue(Canvas.TopProperty), origLeft = (float)this.GetDoubleValue(Canvas.LeftProperty);
-			double top = origLeft, left = origTop;
+			// The parent has already moved the origin to the list's own place.
+			double top = 0, left = 0;
 			double maxWidth = 0;
 			while (children.MoveNext())
 			{
@@ -41,9 +41,9 @@ namespace MSAvalon.Windows.Controls
 					maxWidth = s.Width;
 			}
 			this.Width = new Length(maxWidth);
-			this.Height = new Length(left - origTop);
+			this.Height = new Length(left);
 			this._bbox.Width = (float)maxWidth;
-			this._bbox.Height = (float)(left - origTop);
+			this._bbox.Height = (float)left;
 			return true;
 		}
 

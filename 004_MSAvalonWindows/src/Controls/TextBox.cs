@@ -101,13 +101,14 @@ namespace MSAvalon.Windows.Controls
 
 		internal override void OnGotFocus(FocusChangedEventArgs e)
 		{
-			// The native box is placed far off screen at 1x1, so it takes keyboard input without
-			// being seen.
+			// The native box is placed far off screen, so it takes keyboard input without being
+			// seen. It has the element's size: Mono's multiline box hangs on a caret move once its
+			// text is wider than the box.
 			_textBox = new System.Windows.Forms.TextBox();
 			_textBox.Left = -1000000;
 			_textBox.Top = -1000000;
-			_textBox.Width = 1;
-			_textBox.Height = 1;
+			_textBox.Width = (int)Width.Value;
+			_textBox.Height = (int)Height.Value;
 			_textBox.Text = this.Text;
 			_textBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			_textBox.Multiline = true;
@@ -129,6 +130,36 @@ namespace MSAvalon.Windows.Controls
 		}
 
 		internal int _blickRate = Environment.TickCount;
+
+		/// <summary>
+		/// Draws the box and its text; while it has the focus, a caret after the text blinks
+		/// every half second.
+		/// </summary>
+		internal override bool DrawXAML(System.Drawing.Graphics g)
+		{
+			if ((int)this.Visibility != 0) return true;
+			float w = (float)Width.Value;
+			float h = (float)Height.Value;
+			UpdateHitTestValues(new System.Drawing.RectangleF(0, 0, w, h), g);
+
+			System.Drawing.Brush b = GetBrush(Background);
+			if (b != null)
+				g.FillRectangle(b, 0, 0, w, h);
+			g.DrawRectangle(System.Drawing.Pens.Black, 0, 0, w, h);
+
+			string text = Text == null ? "" : Text;
+			System.Drawing.Font font = GetFont();
+			System.Drawing.StringFormat sf = new System.Drawing.StringFormat();
+			sf.LineAlignment = System.Drawing.StringAlignment.Center;
+			g.DrawString(text, font, System.Drawing.Brushes.Black, new System.Drawing.RectangleF(2, 0, w - 4, h), sf);
+
+			if (_isFocused && (Environment.TickCount - _blickRate) / 500 % 2 == 0)
+			{
+				float x = 2 + g.MeasureString(text, font).Width;
+				g.DrawLine(System.Drawing.Pens.Black, x, 4, x, h - 4);
+			}
+			return true;
+		}
 		private void _textBox_TextChanged(object sender, EventArgs e)
 		{
 			Text = (sender as System.Windows.Forms.TextBox).Text;

@@ -1458,7 +1458,9 @@ namespace MSAvalon.Windows.Navigation
         {
             float FormPointx = e.X;
             float FormPointy = e.Y;
-            return MainWindow.DoHitTest(FormPointx, FormPointy);
+            // A point over no element leaves no element under the mouse.
+            FrameworkElement.mouseOverElement = MainWindow.DoHitTest(FormPointx, FormPointy);
+            return FrameworkElement.mouseOverElement;
         }
 
         /// <summary>
@@ -1516,15 +1518,12 @@ namespace MSAvalon.Windows.Navigation
             if (FrameworkElement.mouseOverElement != null)
                 FrameworkElement.mouseOverElement.OnMouseMove(ms);
 
-            // If mouse was previously not over any element,  do nothing
-            if (ElementOver == null)
-                return;
-
-            // If the mouse was previously over an element, but now isn't, raise the MouseEnter
-            // and MouseLeave events
+            // If the mouse has moved from one element, or from none, to another element or to
+            // none, raise the MouseLeave and MouseEnter events
             if (ElementOver != FrameworkElement.mouseOverElement)
             {
-                ElementOver.OnMouseLeave(ms);
+                if (ElementOver != null)
+                    ElementOver.OnMouseLeave(ms);
                 if (FrameworkElement.mouseOverElement != null)
                     FrameworkElement.mouseOverElement.OnMouseEnter(ms);
             }
