@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using XAMLView;
@@ -131,6 +132,20 @@ namespace Tests
 			System.Windows.Forms.TextBox keys = (System.Windows.Forms.TextBox) view.Controls[0];
 			keys.AppendText("!");
 			Assert.Equal("Type here!", ((MSAvalon.Windows.Controls.TextBox) page.FindResource("box")).Text);
+		}
+	
+		[Fact]
+		public void AnimationsMoveWhileThePageIsShown()
+		{
+			XAMLViewControl view = new XAMLViewControl();
+			Bitmap drawn = Render(view, "animation.xaml");
+			Color start = drawn.GetPixel(50, 40);
+			Assert.Equal(Color.White.ToArgb(), drawn.GetPixel(250, 40).ToArgb());
+
+			Thread.Sleep(1000);
+			view.Render();
+			Assert.Equal(Color.Orange.ToArgb(), drawn.GetPixel(250, 40).ToArgb());  // LengthAnimation
+			Assert.True(drawn.GetPixel(50, 40).B > start.B + 50);                    // ColorAnimation
 		}
 	}
 }

@@ -1178,6 +1178,8 @@ namespace MSAvalon.Windows.Navigation
             RawXml = xeddoc.OuterXml;
             CreateFrameworkElementObjects(MainWindow, xeddoc.DocumentElement);
 
+            // The animations of the page count their time from now.
+            MSAvalon.Windows.Media.Animation.Time.CurrentGlobalTime = new MSAvalon.Windows.Media.Animation.Time(Environment.TickCount);
             MainWindow.Timeline = new MSAvalon.Windows.Media.Animation.Timeline();
             MainWindow.Timeline.Begin = new MSAvalon.Windows.Media.Animation.TimeSyncValue(MSAvalon.Windows.Media.Animation.Time.CurrentGlobalTime);
             MSAvalon.Windows.Media.Animation.Timeline.Root = MainWindow.Timeline;

@@ -23,6 +23,23 @@ namespace MSAvalon.Windows.Media.Animation
 			set { _to = value; }
 		}
 		#endregion
+
+		/// <summary>
+		/// Attribute names arrive upper-cased as "FROM" or "TO"; any other name goes to the base.
+		/// </summary>
+		internal override bool LoadAttribute(object dp, string AttributeValue)
+		{
+			switch(dp.ToString())
+			{
+				case "FROM": _from = new Length(AttributeValue);
+					break;
+				case "TO": _to = new Length(AttributeValue);
+					break;
+				default: return base.LoadAttribute(dp, AttributeValue);
+			}
+			return true;
+		}
+
 		protected override object OnGetValue(object baseValue)
 		{
 			if(baseValue == null)

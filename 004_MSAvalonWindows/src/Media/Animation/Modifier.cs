@@ -39,6 +39,9 @@ namespace MSAvalon.Windows.Media.Animation
 				if((double)_internalCurrentTime < (double)(_begin.Offset.Value * 1000))
 					return baseValue;
 			
+			// Without a Duration the animation stays at its start.
+			if(_duration.Value <= 0)
+				return OnGetValue(baseValue);
 			// For a Duration of 2 and 500 ms elapsed, progress is 0.25.
 			_progress = ((double)_internalCurrentTime / (double)(_duration.Value * 1000));
 			// Past the end, the repeat count goes up, the direction flips if AutoReverse is set,
