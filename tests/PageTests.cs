@@ -36,7 +36,7 @@ namespace Tests
 			form.Show();
 			view.src = PagePath(page);
 			view.Render();
-			return (Bitmap) typeof(XAMLViewControl).GetField("_buffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+			return (Bitmap) Buffer(view);
 		}
 
 		[Fact]
@@ -58,7 +58,7 @@ namespace Tests
 			Render(view, "offset.xaml");
 			view.Zoom = 2;
 			view.Render();
-			Bitmap drawn = (Bitmap) typeof(XAMLViewControl).GetField("_buffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+			Bitmap drawn = (Bitmap) Buffer(view);
 
 			// The square at (100, 50) to (140, 90) of the page lies at (200, 100) to (280, 180).
 			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(270, 170).ToArgb());
@@ -146,6 +146,32 @@ namespace Tests
 			view.Render();
 			Assert.Equal(Color.Orange.ToArgb(), drawn.GetPixel(250, 40).ToArgb());  // LengthAnimation
 			Assert.True(drawn.GetPixel(50, 40).B > start.B + 50);                    // ColorAnimation
+		}
+	
+		[Fact]
+		public void PageCodeRunsOnItsEventsUnlessSecurityIsHigh()
+		{
+			XAMLViewControl view = new XAMLViewControl();
+			Render(view, "code.xaml");
+			Click(view, 150, 30);
+			Assert.Equal(Color.Red.ToArgb(), ((Bitmap) Buffer(view)).GetPixel(150, 30).ToArgb());
+			typeof(XAMLViewControl).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] {new KeyEventArgs(Keys.G)});
+			view.Render();
+			Assert.Equal(Color.Green.ToArgb(), ((Bitmap) Buffer(view)).GetPixel(150, 30).ToArgb());
+
+			view.SecurityLevel = 1;
+			view.src = PagePath("code.xaml");
+			view.Render();
+			Click(view, 150, 30);
+			Assert.Equal(Color.Blue.ToArgb(), ((Bitmap) Buffer(view)).GetPixel(150, 30).ToArgb());
+		}
+
+		/// <summary>
+		/// What the control's last Render drew.
+		/// </summary>
+		internal static object Buffer(XAMLViewControl view)
+		{
+			return typeof(XAMLViewControl).GetField("_buffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
 		}
 	}
 }

@@ -982,6 +982,10 @@ namespace MSAvalon.Windows.Navigation
         /// </summary>
         private void LoadCodeBehind()
         {
+            // At the High security level of the control the page's code does not run.
+            XAMLView.XAMLViewControl ctl = XAMLUserControl as XAMLView.XAMLViewControl;
+            if (ctl != null && ctl.SecurityLevel != 0)
+                return;
             if (_codeBehindFile.ToUpper().EndsWith(".DLL"))
             {
                 Assembly p_Assembly;
@@ -1222,6 +1226,9 @@ namespace MSAvalon.Windows.Navigation
                 "using MSAvalon.Windows.Media;\r\n" +
                 "using MSAvalon.Windows.Media.Animation;\r\n" +
                 "using MSAvalon.Windows.Serialization;\r\n" +
+                "using MSAvalon.Windows.Input;\r\n" +
+                "using MouseEventArgs = MSAvalon.Windows.Input.MouseEventArgs;\r\n" +
+                "using KeyEventArgs = MSAvalon.Windows.Input.KeyEventArgs;\r\n" +
                 "using System.Drawing;\r\n" +
                 "using System.Collections;\r\n" +
                 "\r\n" +
@@ -1373,10 +1380,8 @@ namespace MSAvalon.Windows.Navigation
             }
             else
             { 
-                stFilename = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
-                if (!stFilename.EndsWith("\\"))
-                    stFilename += "\\";
-                stFilename += "XAMLView.dll";
+                // This library's own file, XAMLView.dll beside the program.
+                stFilename = typeof(NavigationApplication).Assembly.Location;
             }
             cp.ReferencedAssemblies.Add(stFilename);
             
@@ -1400,7 +1405,7 @@ namespace MSAvalon.Windows.Navigation
 				case "System.Configuration.Assemblies":
 				case "System.Diagnostics":
 				case "System.Diagnostics.SymbolStore":
-				case "Globalization":
+				case "System.Globalization":
 				case "System.IO":
 				case "System.IO.IsolatedStorage":
 				case "System.Reflection":
