@@ -173,5 +173,28 @@ namespace Tests
 		{
 			return typeof(XAMLViewControl).GetField("_buffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
 		}
+	
+		[Fact]
+		public void HyperLinkOpensItsTargetAndTellsTheHost()
+		{
+			XAMLViewControl view = new XAMLViewControl();
+			Render(view, "link.xaml");
+			string changing = null, changed = null;
+			view.SRCChanging += delegate(string url, ref bool cancel) { changing = url; };
+			view.SRCChanged += delegate(string url) { changed = url; };
+
+			// A left button press and release, as the window system sends them.
+			MethodInfo wndProc = typeof(XAMLViewControl).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+			foreach (int message in new int[] {0x201, 0x202})
+			{
+				object m = Message.Create(view.Handle, message, (IntPtr) 1, (IntPtr) ((20 << 16) | 30));
+				wndProc.Invoke(view, new object[] {m});
+			}
+
+			Assert.Equal(new Uri(PagePath("second.xaml")).AbsoluteUri, changed);
+			Assert.Equal(changed, changing);
+			Assert.Equal(changed, view.src);
+			Assert.NotNull(view.NavigationApplication);
+		}
 	}
 }

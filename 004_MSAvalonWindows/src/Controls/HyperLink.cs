@@ -13,6 +13,23 @@ namespace MSAvalon.Windows.Controls
 		{
 		}
 
+		internal override DependencyProperty DependencyPropertyFromString(string DepName)
+		{
+			if (DepName == "NAVIGATEURI")
+				return NavigateUriProperty;
+			return base.DependencyPropertyFromString(DepName);
+		}
+
+		/// <summary>
+		/// A click opens NavigateUri in the window of the page.
+		/// </summary>
+		internal override void OnClick()
+		{
+			base.OnClick();
+			if (NavigateUri != null)
+				((MSAvalon.Windows.Navigation.NavigationWindow)Application.Current.MainWindow).Navigate(NavigateUri);
+		}
+
 		public Uri NavigateUri
 		{
 			get { return this.GetValue(NavigateUriProperty) as Uri; }
@@ -60,6 +77,7 @@ namespace MSAvalon.Windows.Controls
 			sf.LineAlignment = System.Drawing.StringAlignment.Center;
 
 			System.Drawing.RectangleF r = new System.Drawing.RectangleF(0, 0, (float)this.Width.Value, (float)this.Height.Value);
+			UpdateHitTestValues(r, g);
 			g.DrawString(this.Content.ToString(), new System.Drawing.Font("Arial", (float)this.FontSize.Pixels), System.Drawing.Brushes.Black, r, sf);
 
 			return true;

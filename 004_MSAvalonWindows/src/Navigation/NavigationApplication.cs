@@ -273,6 +273,9 @@ namespace MSAvalon.Windows.Navigation
                 case "CheckBox":
                     element = new MSAvalon.Windows.Controls.CheckBox();
                     break;
+                case "HyperLink":
+                    element = new MSAvalon.Windows.Controls.HyperLink();
+                    break;
                 case "Text":
                     element = new MSAvalon.Windows.Controls.Text();
                     (element as MSAvalon.Windows.Controls.Text).TextRange.Text = currentNode.InnerText;
@@ -1025,7 +1028,7 @@ namespace MSAvalon.Windows.Navigation
             
 			filename = filename.Trim();
             if (filename.StartsWith("file:"))
-                filename = filename.Replace("file:///","");
+                filename = new Uri(filename).LocalPath;
             filename = filename.Replace("%20"," ");
 
 
