@@ -196,5 +196,50 @@ namespace Tests
 			Assert.Equal(changed, view.src);
 			Assert.NotNull(view.NavigationApplication);
 		}
+	
+		[Fact]
+		public void SvgStyleSheetRulesGiveTheirColours()
+		{
+			Bitmap drawn = Render(new XAMLViewControl(), "styled.svg");
+
+			Assert.Equal(Color.Red.ToArgb(), drawn.GetPixel(60, 40).ToArgb());     // .warm
+			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(200, 60).ToArgb());   // circle
+			Assert.Equal(Color.Green.ToArgb(), drawn.GetPixel(40, 140).ToArgb());  // fill of g
+		}
+
+		[Fact]
+		public void SvgzIsUnzippedAndViewBoxFitsTheWindow()
+		{
+			XAMLViewControl view = new XAMLViewControl();
+			Render(view, "styled.svg");
+			view.src = new Uri(PagePath("styled.svgz")).AbsoluteUri;
+			view.Render();
+			Assert.Equal(Color.Red.ToArgb(), ((Bitmap) Buffer(view)).GetPixel(60, 40).ToArgb());
+
+			Bitmap drawn;
+
+			// 100 by 75 fitted to 400 by 300: each half is 200 wide.
+			drawn = Render(new XAMLViewControl(), "viewbox.svg");
+			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(150, 250).ToArgb());
+			Assert.Equal(Color.Red.ToArgb(), drawn.GetPixel(250, 250).ToArgb());
+		}
+	
+		[Fact]
+		public void SvgSavedAsXamlDrawsTheSame()
+		{
+			XAMLViewControl view = new XAMLViewControl();
+			Render(view, "styled.svg");
+			string saved = Path.Combine(Path.GetTempPath(), "styled-saved.xaml");
+			typeof(MSAvalon.Windows.Navigation.NavigationApplication).GetMethod("Save", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(view.NavigationApplication, new object[] {saved});
+
+			view.src = saved;
+			view.Render();
+			File.Delete(saved);
+			Bitmap drawn = (Bitmap) Buffer(view);
+			Assert.Equal(Color.Red.ToArgb(), drawn.GetPixel(60, 40).ToArgb());
+			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(200, 60).ToArgb());
+			Assert.Equal(Color.Green.ToArgb(), drawn.GetPixel(40, 140).ToArgb());
+		}
 	}
 }

@@ -180,6 +180,7 @@ namespace CSS2Xsl
                     // if whitespace or comment,
                     // set whitespace flag for if/when we append next character...
                     bWhiteSpace = true;
+                    continue;
                 }
                 else if (charB == '{')
                 {

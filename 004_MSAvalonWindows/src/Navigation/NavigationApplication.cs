@@ -1085,6 +1085,8 @@ namespace MSAvalon.Windows.Navigation
 						System.Windows.Forms.MessageBox.Show("Your SVG file may be missing xmlns:xlink='http://www.w3.org/1999/xlink'\n"+e.Message);
 						return false;
 					}
+					System.Windows.Forms.MessageBox.Show(e.Message);
+					return false;
 				}
                 ms.Close();
 			}
