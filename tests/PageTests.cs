@@ -241,5 +241,25 @@ namespace Tests
 			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(200, 60).ToArgb());
 			Assert.Equal(Color.Green.ToArgb(), drawn.GetPixel(40, 140).ToArgb());
 		}
+	
+		[Fact]
+		public void CodeBehindFromADllRunsOnAClick()
+		{
+			// The sample page lies beside CodeBehindNS.dll, a level above the test pages.
+			XAMLViewControl view = new XAMLViewControl();
+			Assert.Equal(Color.Red.ToArgb(), Render(view, "../MyPage.xaml").GetPixel(120, 120).ToArgb());
+
+			Click(view, 120, 120);
+			Assert.Equal(Color.Green.ToArgb(), ((Bitmap) Buffer(view)).GetPixel(120, 120).ToArgb());
+		}
+
+		[Fact]
+		public void CodeBehindFromACsFileRunsOnAClick()
+		{
+			XAMLViewControl view = new XAMLViewControl();
+			Render(view, "codebehind.xaml");
+			Click(view, 70, 70);
+			Assert.Equal(Color.Green.ToArgb(), ((Bitmap) Buffer(view)).GetPixel(70, 70).ToArgb());
+		}
 	}
 }

@@ -1,5 +1,7 @@
-using System.Windows;
-using System.Windows.Shapes;
+using MSAvalon.Windows;
+using MSAvalon.Windows.Shapes;
+using MSAvalon.Windows.Navigation;
+using MSAvalon.Windows.Input;
 
 namespace CodeBehindNS
 {
