@@ -17,6 +17,12 @@ namespace MSAvalon.Windows.Controls
     /// </summary>
     public class Video : FrameworkElement
     {        
+        /// <summary>
+        /// Static, like Audio.Sound: the player of the most recently reset Video element, which
+        /// the next page's load stops.
+        /// </summary>
+        internal static Multimedia.VideoFile Clip = null;
+
         public Video()
         {
         }
@@ -239,6 +245,7 @@ namespace MSAvalon.Windows.Controls
       
             // Stored on the VideoData so the next Reset can stop and dispose this player.
             vd.video = test;
+            Clip = test;
         }
     }    
 }

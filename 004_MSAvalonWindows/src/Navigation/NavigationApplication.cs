@@ -1010,6 +1010,10 @@ namespace MSAvalon.Windows.Navigation
 			{
 				MSAvalon.Windows.Controls.Audio.Sound.Stop();               
 			}           
+			if(MSAvalon.Windows.Controls.Video.Clip != null)
+			{
+				MSAvalon.Windows.Controls.Video.Clip.Stop();
+			}
 
             elementIdHashTable.Clear();
 			rawSourceCode = "";
