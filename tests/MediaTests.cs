@@ -55,7 +55,7 @@ namespace Tests
 			Assert.Equal("playing", Mode(clip));
 
 			view.src = PageTests.PagePath("second.xaml");
-			Assert.Equal(0, view.Controls.Count);
+			Assert.Empty(view.Controls);
 			Assert.Equal("stopped", Mode(clip));
 		}
 	}

@@ -534,6 +534,9 @@ namespace XAMLEditor.GUI
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {this.richTextBox,
 																		  this.splitter1,
 																		  this.buttonBarGroupBox});
+			// Adding the button bar again sends it behind the preferences on .NET but not under
+			// Mono, so the preferences are brought in front of it here.
+			this.prefGroupBox.BringToFront();
 
 			// Middleware region.
 
@@ -565,7 +568,7 @@ namespace XAMLEditor.GUI
 				ElementNames = mware.getElementNames();
 
 				LoadPreferences(null, null);
-				dontColorElementText = !this.checkBoxColorElementText.Checked;
+				dontColorElementText = false;
 				colorElementText = this.checkBoxColorElementText.Checked;
 
 				this.splitterWidthComboBoxEH = new System.EventHandler(splitterWidthChanged);
@@ -1392,7 +1395,7 @@ namespace XAMLEditor.GUI
 			preferences = preferences + "FontSize=" + FontSize + "\n";
 			preferences = preferences + "richTextBox.BackColor=" + this.richTextBox.BackColor.ToArgb().ToString("x8") + "\n";
 			preferences = preferences + "richTextBox.ForeColor=" + this.richTextBox.ForeColor.ToArgb().ToString("x8") + "\n";
-			preferences = preferences + "comboBoxElementColor.SelectedItem=" + this.comboBoxElementColor.SelectedItem + "\n";
+			preferences = preferences + "comboBoxElementColor.SelectedItem=" + this.comboBoxElementColor.Text + "\n";
 			preferences = preferences + "comboBoxButtonCount.SelectedItem=" + this.comboBoxButtonCount.SelectedItem + "\n";
 			preferences = preferences + "checkBoxWordWrap.Checked=" + this.checkBoxWordWrap.Checked + "\n";
 			preferences = preferences + "checkBoxWindowMaximized.Checked=" + this.checkBoxWindowMaximized.Checked + "\n";
@@ -1457,16 +1460,17 @@ namespace XAMLEditor.GUI
 
 								case "richTextBox.Font.Name" : 
 									
-									// middle is reused as the font index. An unknown font name
-									// keeps the "=" position from this line as the index.
+									// An unknown font name falls back to the sans-serif font at
+									// index 0.
+									int fontIndex = 0;
 									for (int i = 0; i < this.Fonts.Count; i++)
 									if (value == ((Font) this.Fonts[i]).Name)
 									{
-										middle = i; break;
+										fontIndex = i; break;
 									}
 
-									this.richTextBox.Font = (Font) this.Fonts[middle];
-									this.comboBoxFonts.SelectedIndex = middle;
+									this.richTextBox.Font = (Font) this.Fonts[fontIndex];
+									this.comboBoxFonts.SelectedIndex = fontIndex;
 									
 									break;
 
@@ -1486,6 +1490,11 @@ namespace XAMLEditor.GUI
 									colorInt = Convert.ToInt32(value,16);
 									this.richTextBox.ForeColor = Color.FromArgb(colorInt);
 									this.comboBoxTextColor.Text = this.myColors.getColorsName(colorInt);
+									break;
+
+								case "comboBoxElementColor.SelectedItem" :
+									this.ElementColor = Color.FromArgb(this.myColors.getColorsValue(value));
+									this.comboBoxElementColor.Text = value;
 									break;
 
 								case "checkBoxWordWrap.Checked" :
@@ -2493,14 +2502,16 @@ namespace XAMLEditor.GUI
 			// start of the caret's line to the end of the text is kept as remainingString, and the
 			// text before that line becomes the prefix.
 			this.richTextBox.SelectionLength = position - lineStartIndex;
-			string remainingString = richTextBox.SelectedText;
+			// The text is cut from Text: Mono's RichTextBox can read a selection that spans lines
+			// back as empty.
+			string remainingString = richTextBox.Text.Substring(lineStartIndex);
 
 			// Reset the cursor index towards the front of the text. Remove
 			// the remaining text. Select the text preceding the start of this line.
 
 			this.richTextBox.SelectionStart = 0;
 			this.richTextBox.SelectionLength = lineStartIndex;
-			string returnString2 = this.richTextBox.SelectedText;
+			string returnString2 = this.richTextBox.Text.Substring(0, lineStartIndex);
 
 			// Put the text returned by make element menu in the text area.
 
@@ -2543,7 +2554,7 @@ namespace XAMLEditor.GUI
 				}
 			}
 
-			else element = element + "." + complexProperty;
+			else if (!isRawCode) element = element + "." + complexProperty;
 			// end element attributes
 	
 			element = element + ">\n";
@@ -2560,7 +2571,7 @@ namespace XAMLEditor.GUI
 			// assemble the closing element tag.
 
 			closingElement = "</" + this.elementName;
-			if (!showAttribWasChecked) closingElement = closingElement + "." + complexProperty;
+			if (!showAttribWasChecked && !isRawCode) closingElement = closingElement + "." + complexProperty;
 			closingElement = closingElement + ">\n";
 
 			returnString = returnString + indentation + closingElement;
@@ -2671,17 +2682,13 @@ namespace XAMLEditor.GUI
 			// scan continues from the static currentPosition.
 			saveCurrentPosition = flag;
 
-			Thread thread = new Thread (new ThreadStart (this.colorElementNames));
-
 			// To start from the beginning we save the current cursor position, do the color scan,
 			// then restore the cursor position.
 			// To continue a scan from where it was interrupted saveCurrentPosition is false
 			// and the scan continues from wherever it was when interrupted.
+			// The scan changes the text boxes, so it runs on the thread that owns them.
 
-			thread.Start();
-			// Spins until the new thread reports it is running, so the caller returns only after
-			// coloring has begun.
-			do {} while (!thread.IsAlive);
+			this.colorElementNames();
 		}
 
 		private void paintLastItem()
@@ -2722,7 +2729,7 @@ namespace XAMLEditor.GUI
 		private void colorElementNames()
 		{			
 			// dontColorElementText stays true while this runs, so the TextChanged caused by the
-			// RTF swap at the end does not start another coloring thread.
+			// RTF swap at the end does not start another coloring run.
 			this.dontColorElementText = true;
             this.richTextBox.ReadOnly = true;
 
@@ -2803,7 +2810,7 @@ namespace XAMLEditor.GUI
 			// The colored copy replaces the whole document. Any typing done while the scan ran is
 			// overwritten by the snapshot taken at the start.
 			this.richTextBox.Rtf = this.backupTextBox.Rtf;
-			this.dontColorElementText = !this.checkBoxColorElementText.Checked;
+			this.dontColorElementText = false;
 			this.SLtextBox.Text =  "The program is done coloring text.";
 		}
 
@@ -2888,7 +2895,8 @@ namespace XAMLEditor.GUI
 					{
 						start = i + 1;
 						result [0] = start;
-						result [1] = end - start + 1;
+						// A "<" reached before any letter, as in "</", ends an empty name.
+						result [1] = commence ? end - start + 1 : 0;
 						break;
 					}
 					else if (!commence && Char.IsLetter (character))
@@ -3121,7 +3129,7 @@ namespace XAMLEditor.GUI
 						// If the character just typed is a ">" or a "white space"
 						// go back and color the element contained just to the left of the character.
 
-						if (Char.IsPunctuation (Letter, 0) || Char.IsWhiteSpace (Letter, 0) || Letter == ">" || Convert.ToChar(Letter) == '\n') paintLastItem();
+						if (colorElementText && (Char.IsPunctuation (Letter, 0) || Char.IsWhiteSpace (Letter, 0) || Letter == ">" || Convert.ToChar(Letter) == '\n')) paintLastItem();
 						
 						// reset the selection length.
 
@@ -3161,7 +3169,7 @@ namespace XAMLEditor.GUI
 				// the whole document will be scanned for colors which can take time
 				// if the document is large.
 
-				if (this.paintText)
+				if (this.paintText && colorElementText)
 				{
 
 					// The RTF length is used as the bound, which is at least the plain text
@@ -3726,7 +3734,7 @@ namespace XAMLEditor.GUI
 
 			// If the checkbox is unchecked just save it and use the next time dont color element text is correspondingly rechecked.
 
-			if (!dontColorElementText)
+			if (colorElementText)
 			{
 				// A new element color restarts the scan from the top so earlier names are
 				// recolored.
@@ -3780,7 +3788,6 @@ namespace XAMLEditor.GUI
 
 		private void checkBoxColorElementText_CheckedChanged(object sender, System.EventArgs e)
 		{
-			dontColorElementText = !this.checkBoxColorElementText.Checked;
 			colorElementText = this.checkBoxColorElementText.Checked;
 			// Turning coloring on starts a scan only when some text has been loaded or inserted.
 			if (colorElementText && endingPosition > 0) this.makeColoringThread(false);
@@ -3808,7 +3815,7 @@ namespace XAMLEditor.GUI
 			{
 				// Removes every "\r\n" from the tooltip of the second button so the text shows as
 				// one paragraph in the dialog. A match at index 0 ends the loop.
-				length = text.Length - index - 1;
+				length = text.Length - index;
 				index = text.IndexOf("\r\n", index, length);
 				if (index > 0) text = text.Remove (index, 2);
 			}while (index > 0);

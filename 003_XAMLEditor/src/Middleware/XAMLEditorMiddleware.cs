@@ -721,17 +721,19 @@ namespace XAMLEditor.Middleware
 
             for (int i = 0; i < size; i++)
             {
-                Button button = (Button) Buttons[i];
-
-                try
+                //a button may hold more than one handler, so each one leaves every button
+                foreach (Button button in Buttons)
                 {
-                    ButtonEH = (EventHandler) ButtonEHlist[i];
-                    button.Click -= ButtonEH;
-                }
-                catch
-                {
-                    MouseEventHandler button1 = (MouseEventHandler) ButtonEHlist[i];
-                    button.MouseDown -= button1;
+                    try
+                    {
+                        ButtonEH = (EventHandler) ButtonEHlist[i];
+                        button.Click -= ButtonEH;
+                    }
+                    catch
+                    {
+                        MouseEventHandler button1 = (MouseEventHandler) ButtonEHlist[i];
+                        button.MouseDown -= button1;
+                    }
                 }
 
                 ToolTip tips = (ToolTip) ToolTips[i];
@@ -1014,6 +1016,8 @@ namespace XAMLEditor.Middleware
                 sourceButton.Text = "What is a " + senderName + "?";
                 sourceButton.Click += EnableDataGridRefreshEH;
                 ButtonEHlist.Add(EnableDataGridRefreshEH);
+                //the last element's attributes and properties go
+                Attributes.Clear();
                 //set the properties
                 for (int i = 0; i < parentElements.Count; i++)
                     setAttributesOrProperties((string) parentElements[i], "Properties");
@@ -1419,9 +1423,9 @@ namespace XAMLEditor.Middleware
                 if(flag == true)  //if true, do the openfile presentation
                 {
                     fileOpenResult = OpenFileDialog1.ShowDialog();
-                    ///// we set currentFileName = to OpenFileDialog1.Filename even if null 
-                    //we just may not read the return in this function
-                    currentFileName = OpenFileDialog1.FileName;
+                    //a cancelled dialog keeps the current file
+                    if(fileOpenResult == DialogResult.OK)
+                        currentFileName = OpenFileDialog1.FileName;
                 }
                     if(fileOpenResult == DialogResult.OK)
                     {
@@ -1433,7 +1437,7 @@ namespace XAMLEditor.Middleware
             }
             catch(Exception exc)
             {
-                formedTotalString = exc.ToString();
+                showError(exc.Message);
             }
             
             return formedTotalString;
