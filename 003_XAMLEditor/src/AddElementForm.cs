@@ -72,7 +72,7 @@ namespace XAMLEditor
 			//add any events to the combo box after adding the 
 			//items to the combo box otherwise the event is called
 			//for each element added.
-			comboBoxParent.Items.AddRange(this.elementNames);
+			this.updateParents(Parents);
 			this.comboBoxParentTypedEH = new System.Windows.Forms.KeyEventHandler(this.comboBoxParentTyped);
 			this.comboBoxParent.KeyUp += this.comboBoxParentTypedEH;
 			this.comboBoxParentClickedEH = new System.EventHandler(this.comboBoxParentClicked);

@@ -285,8 +285,8 @@ namespace XAMLEditor
 		/// <summary> This method deletes the selected item from this detail file or from the GUI display, depending
 		/// on the formType field </summary>
 		private void DeleteItem(string itemToDelete){
-			if (formType == Data.formType.MENUITEM || formType == Data.formType.CATEGORY){
-				if (formType == Data.formType.CATEGORY)
+			if (formType == Data.formType.MENUITEM || formType == Data.formType.CATEGORY || formType == Data.formType.ELEMENT){
+				if (formType == Data.formType.CATEGORY || formType == Data.formType.ELEMENT)
 					menuItemCategory = "NA";
 				else
 					menuItemCategory = (new string(selectedCategory)).Trim();

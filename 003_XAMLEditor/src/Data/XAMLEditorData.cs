@@ -749,9 +749,9 @@ namespace XAMLEditor.Data
 				// escaped, so a quote or '<' in a name or comment breaks the markup.
 				this.textToInsert = "\t\t<menuItem type=\""+tagAttributes.getType()+"\""+" name=\""+tagAttributes.getName()+"\""+" comment=\""+tagAttributes.getComment();
 
-				// An element entry is self-closing, while a menu entry gets an empty open and
+				// Every entry but a menu is self-closing, while a menu entry gets an empty open and
 				// close pair so items can later go inside it.
-				if(tagAttributes.getType() == "element") this.textToInsert+="\"/>\r";
+				if(tagAttributes.getType() != "menu") this.textToInsert+="\"/>\r";
 				else if(tagAttributes.getType() == "menu") this.textToInsert+="\">\r\t\t</menuItem>\r";
 				
 			}
@@ -782,8 +782,8 @@ namespace XAMLEditor.Data
 		/// <summary>
 		/// Relies on the attribute and property rows being sorted by element id. A new row goes in
 		/// before the first row whose id is equal or higher, that is, at the start of the element's
-		/// block. DELETE removes the first row from that point on whose name matches, which may
-		/// belong to a later element.
+		/// block, or at the end when there is none. DELETE removes the element's row whose name
+		/// matches.
 		/// </summary>
 		public void updateElement(Middleware.Attribute tagAttributes, formType itemType, operationType op) 
 		{
@@ -807,6 +807,7 @@ namespace XAMLEditor.Data
 				// must match row positions.
 				row1.elementRow = (elements.elementRow)this.elStruct.element.Rows[getElementID(element)];
 
+				bool inserted = false;
 				for(int x = 0; x < this.elStruct.attribute.Rows.Count; x++)
 				{
 					row2 = (XAMLEditor.xml.elements.attributeRow)this.elStruct.attribute.Rows[x];
@@ -816,15 +817,18 @@ namespace XAMLEditor.Data
 						if(op == operationType.INSERT)
 						{
 							this.elStruct.attribute.Rows.InsertAt(row1,x);
+							inserted = true;
 							break;
 						}
-						else if(op == operationType.DELETE && row2.name == row1.name) 
+						else if(op == operationType.DELETE && (int)row2[this.attributeElementIDColumn] == id && row2.name == row1.name) 
 						{
 							this.elStruct.attribute.Rows.RemoveAt(x);
 							break;
 						}
 					}
 				}
+				// The rows of the last element, or of one with none yet, go at the end.
+				if(op == operationType.INSERT && !inserted) this.elStruct.attribute.Rows.Add(row1);
 			}
 			else if(itemType == formType.PROPERTY) 
 			{
@@ -839,6 +843,7 @@ namespace XAMLEditor.Data
 				row1.ItemArray[this.propertyElementIDColumn] = id;
 				row1.elementRow = (elements.elementRow)this.elStruct.element.Rows[getElementID(element)];
 
+				bool inserted = false;
 				for(int x = 0; x < this.elStruct.property.Rows.Count; x++)
 				{
 					row2 = (XAMLEditor.xml.elements.propertyRow)this.elStruct.property.Rows[x];
@@ -848,15 +853,18 @@ namespace XAMLEditor.Data
 						if(op == operationType.INSERT)
 						{
 							this.elStruct.property.Rows.InsertAt(row1,x);
+							inserted = true;
 							break;
 						}
-						else if(op == operationType.DELETE && row2.name == row1.name) 
+						else if(op == operationType.DELETE && (int)row2[this.propertyElementIDColumn] == id && row2.name == row1.name) 
 						{
 							this.elStruct.property.Rows.RemoveAt(x);
 							break;
 						}
 					}
 				}
+				// The rows of the last element, or of one with none yet, go at the end.
+				if(op == operationType.INSERT && !inserted) this.elStruct.property.Rows.Add(row1);
 			}
 			
 			// Every change is written back to elements.xml at once.

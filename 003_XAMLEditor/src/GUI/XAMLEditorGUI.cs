@@ -2190,6 +2190,13 @@ namespace XAMLEditor.GUI
 								ai.setName(item); // This will only happen if the resulting menu is a submenu.
 							}
 						}
+						else
+						{
+							// A category without submenus takes the item itself.
+							ai.setValue("Menu Item");
+							category_element = formType.MENUITEM;
+							ai.setName(item);
+						}
 					}	
 
 					else if (type == formType.ATTRIBPROP)
@@ -2336,6 +2343,9 @@ namespace XAMLEditor.GUI
 
 		public void deleteElementXML (object sender, System.EventArgs e)
 		{
+			// The form is shared with Change Element Items, which leaves it on attributes.
+			delf.changeFormType(formType.ELEMENT);
+			delf.selectFormOperation(formOperation.DELETE, null);
 			DialogResult result = delf.ShowDialog();
 
 			bool success = mware.setElementStructure(operationType.READ);
