@@ -225,7 +225,9 @@ namespace XAMLEditor
 				attrib.setName(textBoxAttribPropName.Text);
 				attrib.setComment(textBoxComment.Text);
 			}
-			buttonAdd.DialogResult = DialogResult.OK;
+			// The form's own result ends the dialog: a modal form hidden without one leaves the
+			// other forms disabled under Mono.
+			DialogResult = buttonAdd.DialogResult = DialogResult.OK;
 			// The form is hidden, not closed. The caller reads the result from the attrib object
 			// it passed in, which is changed in place.
 			Hide();
@@ -244,7 +246,7 @@ namespace XAMLEditor
 
 		private void buttonCancel_Click(object sender, System.EventArgs e)
 		{
-			buttonCancel.DialogResult = DialogResult.Cancel;
+			DialogResult = buttonCancel.DialogResult = DialogResult.Cancel;
 			Hide();
 		}
 

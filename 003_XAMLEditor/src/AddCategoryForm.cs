@@ -258,7 +258,9 @@ namespace XAMLEditor
                 //add lines to xml file
                 GUI.addCategoryXML(Strings);
 
-                //hide Add Category form
+                //hide Add Category form, with its result set first: a modal form hidden without
+                //one leaves the other forms disabled under Mono
+                this.DialogResult = DialogResult.OK;
                 this.Hide();
 
                 //set file status line

@@ -467,7 +467,8 @@ namespace XAMLEditor
 				this.Strings.RemoveRange(0, Strings.Count);
 				fs.Close();
 				//alphabetize list and update set of parents to be displayed
-				//in other menu formats
+				//in other menu formats; the form's result is set before it hides (see AddCategoryForm)
+				this.DialogResult = System.Windows.Forms.DialogResult.OK;
 				this.Hide();
 				// The new name is added to the shared parent list and sorted again, because the
 				// typing search in comboBoxParentTyped relies on that list being in alphabetical
