@@ -95,21 +95,7 @@ namespace MSAvalon.Windows.Shapes
 
 			GraphicsPath path = new GraphicsPath();
 			path.AddPolygon(points.PointCollectionAsPointF());
-
-			System.Drawing.Brush fillBrush = GetFillBrush();
-			if (fillBrush != null)
-			{
-				g.FillPath(fillBrush, path);
-				fillBrush.Dispose();
-			}
-			UpdateHitTestValues(path, g);
-
-			System.Drawing.Pen fillPen = GetFillPen();
-			if (fillPen != null)
-			{
-				g.DrawPath(fillPen, path);
-				fillPen.Dispose();
-			}
+			DrawFigure(g, path);
 			return true;
 		}
 

@@ -94,21 +94,7 @@ namespace MSAvalon.Windows.Shapes
 
 			GraphicsPath path = new GraphicsPath();
 			path.AddLines(points.PointCollectionAsPointF());
-
-			System.Drawing.Brush fillBrush = GetFillBrush();
-			if (fillBrush != null)
-			{
-				g.FillPath(fillBrush, path);
-				fillBrush.Dispose();
-			}
-			UpdateHitTestValues(path, g);
-
-			System.Drawing.Pen fillPen = GetFillPen();
-			if (fillPen != null)
-			{
-				g.DrawPath(fillPen, path);
-				fillPen.Dispose();
-			}
+			DrawFigure(g, path);
 			return true;
 		}
 

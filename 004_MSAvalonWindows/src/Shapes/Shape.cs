@@ -267,6 +267,27 @@ private Media.Brush CreateBrush(string brushAttributes)
 
 
     #region Drawing Utility
+    /// <summary>
+    /// Fills and outlines a figure of the shape, and makes it the shape's hit area.
+    /// </summary>
+    protected void DrawFigure(Drawing.Graphics g, Drawing.Drawing2D.GraphicsPath path)
+    {
+	Drawing.Brush fillBrush=GetFillBrush();
+	if (fillBrush!=null)
+	{
+	 g.FillPath(fillBrush, path);
+	 fillBrush.Dispose();
+	}
+	UpdateHitTestValues(path, g);
+
+	Drawing.Pen fillPen=GetFillPen();
+	if (fillPen!=null)
+	{
+	 g.DrawPath(fillPen, path);
+	 fillPen.Dispose();
+	}
+    }
+
     protected Drawing.Brush GetFillBrush()
     {
       return GetBrush( this.Fill);
