@@ -569,12 +569,7 @@ namespace XAMLEditor.Middleware
             setToolTips("main", butsLength);
 
             ////set all the other buttons to no text
-            for (int i = butsLength; i < Buttons.Count; i++)
-            {
-                Button clearloadButton = (Button) Buttons[i];
-                clearloadButton.Text = "";
-                clearloadButton.Visible = false;
-            }
+            clearButtons(butsLength);
 
             ////the last menu to be loaded is the main menu so set that in case we need it
             lastMenu = loadMainMenuEH;
@@ -659,17 +654,25 @@ namespace XAMLEditor.Middleware
 
             setToolTips("sub", count);
 
-            for (int i = count; i < Buttons.Count; i++)
-            {
-                Button clearloadButton = (Button) Buttons[i];
-                clearloadButton.Text = "";
-                clearloadButton.Visible = false;
-            }
+            clearButtons(count);
 
             senderName = menuName;
             lastMenu = loadSubMenuEH;
 
             return longest;
+        }
+
+        /// <summary>
+        /// Hides the buttons from the first unused one on, with no text.
+        /// </summary>
+        private void clearButtons(int firstUnused)
+        {
+            for (int i = firstUnused; i < Buttons.Count; i++)
+            {
+                Button clearloadButton = (Button) Buttons[i];
+                clearloadButton.Text = "";
+                clearloadButton.Visible = false;
+            }
         }
 
         /// <summary>
