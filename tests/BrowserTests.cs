@@ -78,25 +78,87 @@ namespace Tests
 		{
 			XAMLViewControl view = (XAMLViewControl) browser.Field("xamlViewControl");
 			AxSHDocVw.AxWebBrowser web = (AxSHDocVw.AxWebBrowser) browser.Field("webBrowser");
+			ComboBox address = (ComboBox) browser.Field("mruListBox");
+			string red = PageTests.PagePath("second.xaml"), blue = PageTests.PagePath("text.xaml");
 
-			browser.Call("ChangeURL", "http://example.org/first");
-			browser.Call("ChangeURL", PageTests.PagePath("second.xaml"));
-			browser.Call("ChangeURL", "http://example.org/last");
+			browser.Call("ChangeURL", red);
+			browser.Call("ChangeURL", "http://one.example/");
+			browser.Call("ChangeURL", "http://two.example/");
+			browser.Call("ChangeURL", blue);
+
+			browser.Call("backButton_Click", null, EventArgs.Empty);
 			Assert.True(web.Visible);
-			Assert.False(view.Visible);
-
+			Assert.Equal("http://two.example/", web.LocationURL);
+			Assert.Equal("http://two.example/", address.Text);
+			browser.Call("backButton_Click", null, EventArgs.Empty);
+			Assert.Equal("http://one.example/", web.LocationURL);
 			browser.Call("backButton_Click", null, EventArgs.Empty);
 			Assert.True(view.Visible);
-			Assert.Equal(PageTests.PagePath("second.xaml"), view.src);
+			Assert.Equal(red, view.src);
+			browser.Call("Render");
+			Assert.EndsWith(" - " + red, browser.Form.Text);
 
+			browser.Call("fwdButton_Click", null, EventArgs.Empty);
+			Assert.Equal("http://one.example/", web.LocationURL);
+			browser.Call("fwdButton_Click", null, EventArgs.Empty);
+			Assert.Equal("http://two.example/", web.LocationURL);
+			browser.Call("fwdButton_Click", null, EventArgs.Empty);
+			browser.Call("fwdButton_Click", null, EventArgs.Empty);
+			Assert.Equal(blue, view.src);
+			Assert.Equal(blue, address.Text);
+
+			// A new address ends the forward history.
 			browser.Call("backButton_Click", null, EventArgs.Empty);
-			Assert.True(web.Visible);
-			Assert.Equal("http://example.org/first", web.LocationURL);
+			browser.Call("ChangeURL", red);
+			browser.Call("fwdButton_Click", null, EventArgs.Empty);
+			Assert.True(view.Visible);
+			Assert.Equal(red, address.Text);
 
+			// Back past the first page leaves it, and Forward then goes to the second.
+			for (int i = 0; i < 20; i++)
+				browser.Call("backButton_Click", null, EventArgs.Empty);
+			Assert.Equal(browser.StartPage, address.Text);
 			browser.Call("fwdButton_Click", null, EventArgs.Empty);
-			browser.Call("fwdButton_Click", null, EventArgs.Empty);
-			Assert.True(web.Visible);
-			Assert.Equal("http://example.org/last", web.LocationURL);
+			Assert.Equal(red, address.Text);
+		}
+
+		[Fact]
+		public void LanguageDialogTakesReturnAsOk()
+		{
+			LanguageDlg dialog = new LanguageDlg();
+			dialog.Show();
+			Application.DoEvents();
+			typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { Keys.Enter });
+			Assert.Equal(DialogResult.OK, dialog.DialogResult);
+			dialog.Dispose();
+		}
+
+		[Fact]
+		public void OptionsShowTheLanguagesAndKeepThePortDigitsInTheirOrder()
+		{
+			OptionsDialog dialog = new OptionsDialog();
+			dialog.userSettings = new XamlSettings();
+			dialog.userSettings.language = "en-US";
+			dialog.Show();
+			ComboBox languages = (ComboBox) typeof(OptionsDialog).GetField("cboLanguage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+			Assert.True(RowShowsText(languages));
+			Assert.True(RowShowsText((ComboBox) browser.Field("mruListBox")));
+
+			TextBox port = (TextBox) typeof(OptionsDialog).GetField("txtProxyPort", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+			foreach (char key in "31x28")
+				port.SelectedText = key.ToString();
+			Assert.Equal("3128", port.Text);
+			dialog.Dispose();
+		}
+
+		/// <summary>
+		/// Mono draws a row's text with LineLimit into a box of ItemHeight: it draws nothing when a
+		/// whole line does not fit.
+		/// </summary>
+		static bool RowShowsText(ComboBox box)
+		{
+			using (Graphics g = box.CreateGraphics())
+				return g.MeasureString("English", box.Font, new SizeF(box.Width, box.ItemHeight), new StringFormat(StringFormatFlags.LineLimit)).Width > 0;
 		}
 
 		[Fact]

@@ -42,12 +42,14 @@ namespace XAMLBrowser
 			this.lstLanguage.Location = new System.Drawing.Point(8, 8);
 			this.lstLanguage.Name = "lstLanguage";
 			this.lstLanguage.Size = new System.Drawing.Size(240, 95);
+			this.lstLanguage.TabIndex = 0;
 			this.lstLanguage.DoubleClick += new System.EventHandler(this.buttonOK_Click);
 			// 
 			// buttonOK
 			// 
 			this.buttonOK.Location = new System.Drawing.Point(92, 112);
 			this.buttonOK.Name = "buttonOK";
+			this.buttonOK.TabIndex = 1;
 			this.buttonOK.Text = "OK";
 			this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
 			// 
@@ -56,6 +58,7 @@ namespace XAMLBrowser
 			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.buttonCancel.Location = new System.Drawing.Point(172, 112);
 			this.buttonCancel.Name = "buttonCancel";
+			this.buttonCancel.TabIndex = 2;
 			this.buttonCancel.Text = "Cancel";
 			// 
 			// LanguageDlg

@@ -21,7 +21,8 @@ namespace XAMLBrowser
 		#endregion
 
 		/// <summary>
-		/// The current page moves onto the back stack; the first added item only becomes current.
+		/// The current page moves onto the back stack and the forward history ends; the first added
+		/// item only becomes current.
 		/// </summary>
 		public void Add(MRUItem item) {
 			if(_lastItem != null) {
@@ -29,15 +30,20 @@ namespace XAMLBrowser
 			}
 
 			_lastItem = item;
+			_forewardStack.Clear();
 		}
 
+		/// <summary>
+		/// On the first page nothing changes.
+		/// </summary>
 		public void GoBack() {
+			if(_backStack.Count == 0) {
+				return;
+			}
 			if(_lastItem != null) {
 				_forewardStack.Push(_lastItem);
 			}
 
-			// Stack.Pop throws InvalidOperationException on an empty back stack, so the null check
-			// only covers null entries.
 			_item = _backStack.Pop() as MRUItem;
 			if(_item == null) {
 				return;
@@ -48,10 +54,12 @@ namespace XAMLBrowser
 		}
 
 		/// <summary>
-		/// Forward entries are never cleared by Add, so an old forward target stays reachable after
-		/// new navigation.
+		/// On the last page nothing changes.
 		/// </summary>
 		public void GoForward() {
+			if(_forewardStack.Count == 0) {
+				return;
+			}
 			if(_lastItem != null) {
 				_backStack.Push(_lastItem);	
 			}
@@ -90,7 +98,10 @@ namespace XAMLBrowser
 			// Navigation failures are swallowed; the chosen view is already visible.
 			try {
 				if(_item.bIsIE) {
-					if(forward) webBrowser.GoForward(); else webBrowser.GoBack();
+					// A step from a markup page left the web view where it was.
+					if(webBrowser.LocationURL != _item.url) {
+						if(forward) webBrowser.GoForward(); else webBrowser.GoBack();
+					}
 				} else {
 					xamlViewControl.src = _item.url;
 				}

@@ -1108,6 +1108,7 @@ namespace XAMLBrowser
 			try
 			{
 				_mruManager.GoBack();
+				AddItemToListBox(xamlViewControl.Visible ? xamlViewControl.src : webBrowser.LocationURL);
 			}
 			catch (Exception ex)
 			{
@@ -1120,6 +1121,7 @@ namespace XAMLBrowser
 			try
 			{
 				_mruManager.GoForward();
+				AddItemToListBox(xamlViewControl.Visible ? xamlViewControl.src : webBrowser.LocationURL);
 			}
 			catch (Exception ex)
 			{

@@ -723,6 +723,7 @@ namespace XAMLBrowser
 		/// Keeps the port a number up to 65535. Text that ushort.Parse accepts stays as typed.
 		/// Otherwise only digits remain, and any digit that would pass 65535 is dropped, so "70000"
 		/// becomes "7000" and "8a0" becomes "80".
+		/// The caret stays behind the digits typed before it.
 		/// </summary>
 		private void txtProxyPort_TextChanged(object sender, System.EventArgs e)
 		{
@@ -732,6 +733,7 @@ namespace XAMLBrowser
 			{
 				StringBuilder sb = new StringBuilder();
 				string text = mySender.Text;
+				int caret = mySender.SelectionStart;
 				for (int i=0; i<text.Length; i++)
 					if ((text[i] >= '0') && (text[i] <= '9'))
 					{
@@ -740,6 +742,7 @@ namespace XAMLBrowser
 							sb.Remove(sb.Length-1, 1);
 					}
 				mySender.Text = sb.ToString();
+				mySender.SelectionStart = Math.Max(0, caret - (text.Length - sb.Length));
 			}
 		}
 	}
