@@ -4,6 +4,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using XAMLView;
+using MSAvalon.Windows.Controls;
+using MSAvalon.Windows.Media;
 
 namespace Tests
 {
@@ -46,17 +48,39 @@ namespace Tests
 		}
 
 		[Fact]
-		public void VideoPanelStandsWhereThePageSaysUntilThePageIsLeft()
+		public void VideoPanelsStandWhereThePageSaysUntilThePageIsLeft()
 		{
 			XAMLViewControl view = new XAMLViewControl();
 			PageTests.Render(view, "video.xaml");
 			Assert.Equal(new Rectangle(40, 60, 160, 120), view.Controls[0].Bounds);
-			object clip = Player("Video", "Clip");
-			Assert.Equal("playing", Mode(clip));
+			Assert.Equal(new Rectangle(220, 60, 160, 120), view.Controls[1].Bounds);
+			object[] clips = ((System.Collections.ArrayList) Player("Video", "Clips")).ToArray();
+			Assert.Equal(2, clips.Length);
+			foreach (object clip in clips)
+				Assert.Equal("playing", Mode(clip));
 
 			view.src = PageTests.PagePath("second.xaml");
 			Assert.Empty(view.Controls);
-			Assert.Equal("stopped", Mode(clip));
+			foreach (object clip in clips)
+				Assert.Equal("stopped", Mode(clip));
+		}
+
+		[Fact]
+		public void ProgressIsTheSharePlayed()
+		{
+			// The stand-in makes a file one millisecond long for each of its bytes.
+			XAMLViewControl view = new XAMLViewControl();
+			PageTests.Render(view, "audio.xaml");
+			AudioData sound = ((Audio) view.NavigationApplication.FindResource("tone")).Source;
+			sound.Pause();
+			sound.Seek(411, null);
+			Assert.Equal(0.25, sound.Progress, 3);
+
+			PageTests.Render(view, "video.xaml");
+			VideoData clip = ((Video) view.NavigationApplication.FindResource("second")).Source;
+			clip.Pause();
+			clip.Seek(1, null);
+			Assert.Equal(0.25, clip.Progress, 3);
 		}
 	}
 }

@@ -130,7 +130,7 @@ namespace Tests
 
 			Click(view, 50, 180);
 			System.Windows.Forms.TextBox keys = (System.Windows.Forms.TextBox) view.Controls[0];
-			keys.AppendText("!");
+			keys.SelectedText = "!";
 			Assert.Equal("Type here!", ((MSAvalon.Windows.Controls.TextBox) page.FindResource("box")).Text);
 		}
 	

@@ -114,6 +114,8 @@ namespace MSAvalon.Windows.Controls
 			_textBox.Multiline = true;
 			Application.Current.XAMLUserControl.Controls.Add(_textBox);
 			_textBox.Focus();
+			// Keys go where the caret is drawn, after the text: Mono selects the whole text on focus.
+			_textBox.Select(_textBox.Text.Length, 0);
 			// The handler is attached after the initial text is set, so filling the box does not
 			// write Text back.
 			_textBox.TextChanged += new EventHandler(_textBox_TextChanged);

@@ -18,10 +18,10 @@ namespace MSAvalon.Windows.Controls
     public class Video : FrameworkElement
     {        
         /// <summary>
-        /// Static, like Audio.Sound: the player of the most recently reset Video element, which
+        /// Static, like Audio.Sound: the players that the Video elements of the page started, which
         /// the next page's load stops.
         /// </summary>
-        internal static Multimedia.VideoFile Clip = null;
+        internal static System.Collections.ArrayList Clips = new System.Collections.ArrayList();
 
         public Video()
         {
@@ -204,6 +204,7 @@ namespace MSAvalon.Windows.Controls
             {
                 vd.video.Stop();
                 vd.video.Dispose();
+                Clips.Remove(vd.video);
             }
 
 
@@ -245,7 +246,7 @@ namespace MSAvalon.Windows.Controls
       
             // Stored on the VideoData so the next Reset can stop and dispose this player.
             vd.video = test;
-            Clip = test;
+            Clips.Add(test);
         }
     }    
 }

@@ -225,10 +225,7 @@ namespace MSAvalon.Windows.Media
 		/// </summary>
 		public double Progress
 		{
-			// This divides the player's Position by its Length, with whatever arithmetic those
-			// types give. If both are integers, the result is 0 until the end, for example
-			// 300/1000 gives 0.
-			get { return sound.Position / sound.Length; }
+			get { return (double) sound.Position / sound.Length; }
 		}
 
 		/// <summary>

@@ -47,7 +47,7 @@ namespace MSAvalon.Windows.Media
 
 		public double Progress
 		{
-			get{ return this.video.Position / this.video.Length; }
+			get{ return (double)this.video.Position / this.video.Length; }
 		}
 
 		public double Speed

@@ -1010,10 +1010,11 @@ namespace MSAvalon.Windows.Navigation
 			{
 				MSAvalon.Windows.Controls.Audio.Sound.Stop();               
 			}           
-			if(MSAvalon.Windows.Controls.Video.Clip != null)
+			foreach(Multimedia.VideoFile clip in MSAvalon.Windows.Controls.Video.Clips)
 			{
-				MSAvalon.Windows.Controls.Video.Clip.Stop();
+				clip.Stop();
 			}
+			MSAvalon.Windows.Controls.Video.Clips.Clear();
 
             elementIdHashTable.Clear();
 			rawSourceCode = "";
