@@ -113,60 +113,117 @@ namespace Tests
 		{
 			XAMLEditorGUI editor = StartEditor("");
 			OpenElementMenu(editor, 2, 1);                        // Shapes, Rectangle
-			// The values are typed into the rows' editors, then the rows are checked with the
-			// grid's current cell away from the check boxes, whose editor would write back its own.
+			// The values are set in the rows' own editors, as a user sets them.
 			DataGrid grid = (DataGrid) Field(editor, "dataGridAttributes");
 			DataRowCollection rows = ((DataView) grid.DataSource).Table.Rows;
 			ArrayList editors = (ArrayList) typeof(DataGridMultiStyleColumn).GetField("controls", BindingFlags.NonPublic | BindingFlags.Instance)
 				.GetValue(editor.getMultiStyleColumn());
-			int id = 2, width = 10;
-			Assert.Equal("ID", rows[id][1]);
+			int visibility = 9, width = 10;
+			Assert.Equal("Visibility", rows[visibility][1]);
 			Assert.Equal("Width", rows[width][1]);
-			((TextBox) editors[id]).Text = "r1";
-			((TextBox) editors[width]).Text = "100";
-			grid.CurrentCell = new DataGridCell(0, 1);
-			rows[id][0] = true;
-			rows[width][0] = true;
-			((Button) Field(editor, "insertButton")).PerformClick();
+			((ComboBox) editors[visibility]).SelectedItem = "Hidden";
+			((TextBox) editors[width]).Text = "200";
+			Button insert = (Button) Field(editor, "insertButton");
+			insert.Focus();
+			insert.PerformClick();
 			((Button) Field(editor, "codeButton")).PerformClick();
 
 			RichTextBox text = (RichTextBox) Field(editor, "richTextBox");
 			// The code block goes in at the caret, inside the new element.
-			Assert.StartsWith("<Rectangle ID = \"r1\" Width = \"100\">\n", text.Text);
+			Assert.StartsWith("<Rectangle Visibility = \"Hidden\" Width = \"200\">\n", text.Text);
 			Assert.Contains("<def:Code>\n<![CDATA[", text.Text);
 			Assert.EndsWith("</def:Code>\n</Rectangle>\n", text.Text);
 			Close(editor);
 		}
 
 		[Fact]
-		public void TypingCanBeUndone()
+		public void InsertOnAnEmptyLineTakesThatLineIndentedLikeTheNextTag()
 		{
 			XAMLEditorGUI editor = StartEditor("");
 			RichTextBox text = (RichTextBox) Field(editor, "richTextBox");
-			text.AppendText("<Canvas>");
-			text.AppendText("x");
-			Button undo = (Button) Field(editor, "UndoButton");
-			Assert.True(undo.Enabled);
-			undo.PerformClick();
-			// Mono's RichTextBox ends the text it reads back from RTF with a new line.
-			Assert.Equal("<Canvas>", text.Text.TrimEnd());
+			text.Text = "<Canvas>\n   <Line/>\n\n   <Path/>\n</Canvas>";
+			text.SelectionStart = 20;
+			OpenElementMenu(editor, 2, 1);                        // Shapes, Rectangle
+			((Button) Field(editor, "insertButton")).PerformClick();
+			Assert.Equal("<Canvas>\n   <Line/>\n   <Rectangle>\n   </Rectangle>\n\n   <Path/>\n</Canvas>", text.Text);
 			Close(editor);
 		}
 
 		[Fact]
-		public void SavedFileOpensAtTheStartAsItWasWritten()
+		public void UndoAndRedoGiveBackEachStepExactly()
+		{
+			XAMLEditorGUI editor = StartEditor("");
+			RichTextBox text = (RichTextBox) Field(editor, "richTextBox");
+			text.AppendText("<Canvas>");
+			text.AppendText("a");
+			text.AppendText("b");
+			Button undo = (Button) Field(editor, "UndoButton"), redo = (Button) Field(editor, "RedoButton");
+			undo.PerformClick();
+			Assert.Equal("<Canvas>a", text.Text);
+			undo.PerformClick();
+			Assert.Equal("<Canvas>", text.Text);
+			redo.PerformClick();
+			Assert.Equal("<Canvas>a", text.Text);
+			Close(editor);
+		}
+
+		[Fact]
+		public void FileOpenedAtTheStartAndSavedUnchangedKeepsItsBytes()
 		{
 			string file = Path.Combine(Path.GetTempPath(), "editor-start.xaml");
-			File.WriteAllText(file, "<Canvas>\n\t<Ellipse RadiusX=\"5\"/>\n</Canvas>\n");
+			string written = "<Canvas>\n\t<Ellipse RadiusX=\"5\"/>\n</Canvas>\n";
+			File.WriteAllText(file, written);
 			XAMLEditorGUI editor = StartEditor(file);
-			RichTextBox text = (RichTextBox) Field(editor, "richTextBox");
-			Assert.Equal("<Canvas>\n\t<Ellipse RadiusX=\"5\"/>\n</Canvas>", text.Text.TrimEnd());
+			Assert.EndsWith("Number of characters " + written.Length + ". File name is " + file, ((TextBox) Field(editor, "SLtextBox")).Text);
 
-			text.AppendText("<Text/>");
-			XAMLEditorMiddleware mware = (XAMLEditorMiddleware) Field(editor, "mware");
-			Assert.True(mware.SaveFile(text.Rtf, text.Text));
-			Assert.Equal(text.Text, File.ReadAllText(file));
+			editor.SaveFile(Field(editor, "SaveButton"), EventArgs.Empty);
+			Assert.Equal(written, File.ReadAllText(file));
 			Assert.True(File.Exists(Path.ChangeExtension(file, ".rtf")));
+			Close(editor);
+			File.Delete(file);
+			File.Delete(Path.ChangeExtension(file, ".rtf"));
+		}
+
+		/// <summary>
+		/// Print and Print Preview share one document: each, in any order, goes through its own
+		/// kind of controller. A print is cancelled as it begins, so no printer is needed.
+		/// </summary>
+		[Fact]
+		public void PrintAndPreviewWorkInAnyOrder()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "editor-print.xaml");
+			File.WriteAllText(file, "<Canvas>\n</Canvas>\n");
+			XAMLEditorGUI editor = StartEditor(file);
+			System.Drawing.Printing.PrintDocument document = (System.Drawing.Printing.PrintDocument) Field(editor, "printDocument1");
+			ArrayList throughPreview = new ArrayList();
+			bool previewed = false;
+			document.BeginPrint += delegate(object sender, System.Drawing.Printing.PrintEventArgs e)
+			{
+				throughPreview.Add(document.PrintController.IsPreview);
+				e.Cancel = !document.PrintController.IsPreview;
+			};
+			document.EndPrint += delegate { previewed = document.PrintController.IsPreview; };
+			// The print dialog is answered with OK, and the preview closed once it has drawn its
+			// pages, or after two seconds.
+			Timer answer = new Timer();
+			int ticks = 0;
+			answer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms)
+					if (form.Modal && form.Visible)
+					{
+						if (form.AcceptButton != null) form.AcceptButton.PerformClick();
+						else if (previewed || ++ticks > 20) form.Close();
+						break;
+					}
+			};
+			answer.Start();
+
+			editor.printFile(null, EventArgs.Empty);
+			editor.printPreview(null, EventArgs.Empty);
+			editor.printFile(null, EventArgs.Empty);
+			answer.Stop();
+			Assert.Equal(new object[] {false, true, false}, throughPreview.ToArray());
 			Close(editor);
 			File.Delete(file);
 			File.Delete(Path.ChangeExtension(file, ".rtf"));

@@ -99,6 +99,7 @@ namespace XAMLEditor
 			System.Windows.Forms.DataGridCell currentCell=this.editor.getGridCurrentCell();
 			currentCell.ColumnNumber=2;		//column number containing the combobox is 2 (should always be)
 			currentCell.RowNumber=rowN;
+			this.DataGridTableStyle.DataGrid.CurrentCell=currentCell;	//the row's Select cell is left, so the grid writes no old state back into it
 			this.editor.dataGridAttributesCellChanged(currentCell, e);
 		}
 
@@ -114,6 +115,7 @@ namespace XAMLEditor
 			System.Windows.Forms.DataGridCell currentCell=this.editor.getGridCurrentCell();
 			currentCell.ColumnNumber=2;		//column number containing the textboxbox is 2 (should always be)
 			currentCell.RowNumber=rowN;
+			this.DataGridTableStyle.DataGrid.CurrentCell=currentCell;	//the row's Select cell is left, so the grid writes no old state back into it
 			this.editor.dataGridAttributesCellChanged(currentCell, e);
 		}
 

@@ -1580,6 +1580,9 @@ namespace XAMLEditor.GUI
 
 				if (result == DialogResult.OK) 
 				{
+					// Mono's print dialog and preview leave their own controllers on the document
+					// that they share with this print: it prints through a plain one.
+					printDocument1.PrintController = new StandardPrintController();
 					printDocument1.Print();
 					// Clearing printDocReady makes the next print or preview reread the file name.
 					this.printDocReady = false;
@@ -1650,7 +1653,7 @@ namespace XAMLEditor.GUI
 				{
 					if (Path.GetExtension (filename) == ".rtf")
 					{
-						this.richTextBox.Rtf = filestring;
+						this.richTextBox.Rtf = rtfWithoutLastPar(filestring);
 						this.paintText = false;
 					}
 					else 
@@ -1869,7 +1872,7 @@ namespace XAMLEditor.GUI
 
 				this.buttonClicked = buttonTypes.REDO;
 
-				this.richTextBox.Rtf = mware.popRedo();
+				this.richTextBox.Rtf = rtfWithoutLastPar(mware.popRedo());
 				this.SLtextBox.Text = "redo successful.";
 
 				if (mware.getRedoStackCount() < 1) this.RedoButton.Enabled = false;
@@ -1903,7 +1906,7 @@ namespace XAMLEditor.GUI
 				// push it as a new edit.
 				this.buttonClicked = buttonTypes.UNDO;
 
-				this.richTextBox.Rtf = mware.popText();
+				this.richTextBox.Rtf = rtfWithoutLastPar(mware.popText());
 				this.SLtextBox.Text = "undo successful.";
 
 				if (mware.getTextStackCount() < 1) this.UndoButton.Enabled = false;
@@ -2664,6 +2667,9 @@ namespace XAMLEditor.GUI
 				this.richTextBox.SelectionLength = truth + 2 - lineStartIndex;
 
 				returnString = richTextBox.SelectedText;
+				// On a line with no "<" the next "<" lies on a later line: only the spacing in front of
+				// it on its own line counts.
+				returnString = returnString.Substring (returnString.LastIndexOf ('\n') + 1);
 
 				bool trimboth = false;
 				char[] trimthis = {'?','?'};
@@ -2734,6 +2740,16 @@ namespace XAMLEditor.GUI
 		}
 
 		/// <summary>
+		/// The RTF without the paragraph mark that ends it. Mono reads that mark as one more line
+		/// end, so each set of Rtf would add one; without it the text comes back as it was.
+		/// </summary>
+		private static string rtfWithoutLastPar(string rtf)
+		{
+			int i = rtf.LastIndexOf("\\par");
+			return i < 0 ? rtf : rtf.Remove(i, 4);
+		}
+
+		/// <summary>
 		/// This method is to color the element tags.
 		/// </summary>
 		private void colorElementNames()
@@ -2749,7 +2765,7 @@ namespace XAMLEditor.GUI
 			
 			int startIndex = 0;
 
-			backupTextBox.Rtf = this.richTextBox.Rtf;
+			backupTextBox.Rtf = rtfWithoutLastPar(this.richTextBox.Rtf);
 
 			if (this.saveCurrentPosition) startIndex = this.richTextBox.SelectionStart; 
 
@@ -2819,7 +2835,7 @@ namespace XAMLEditor.GUI
 			this.richTextBox.ReadOnly = this.BAcheckBox.Checked;
 			// The colored copy replaces the whole document. Any typing done while the scan ran is
 			// overwritten by the snapshot taken at the start.
-			this.richTextBox.Rtf = this.backupTextBox.Rtf;
+			this.richTextBox.Rtf = rtfWithoutLastPar(this.backupTextBox.Rtf);
 			this.dontColorElementText = false;
 			this.SLtextBox.Text =  "The program is done coloring text.";
 		}
