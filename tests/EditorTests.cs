@@ -229,6 +229,47 @@ namespace Tests
 			File.Delete(Path.ChangeExtension(file, ".rtf"));
 		}
 
+		/// <summary>
+		/// Register against the web site's stand-in, reached as a proxy like http_proxy makes it.
+		/// </summary>
+		[Fact]
+		public void RegisterSendsTheGuidToTheWebSite()
+		{
+			System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			free.Start();
+			string port = ((System.Net.IPEndPoint) free.LocalEndpoint).Port.ToString();
+			free.Stop();
+			string uploads = Path.Combine(Path.GetTempPath(), "editor-uploads-" + port);
+			System.Threading.Thread host = new System.Threading.Thread(delegate() { WebHost.Main(new string[] {port, uploads}); });
+			host.IsBackground = true;
+			host.Start();
+			System.Net.IWebProxy proxy = System.Net.WebRequest.DefaultWebProxy;
+			System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:" + port);
+			TextWriter console = Console.Out;
+			StringWriter answered = new StringWriter();
+			Console.SetOut(TextWriter.Synchronized(answered));
+
+			XAMLEditorGUI editor = StartEditor("");
+			XAMLEditorMiddleware mware = (XAMLEditorMiddleware) Field(editor, "mware");
+			try
+			{
+				Assert.True(mware.sendGUID());
+			}
+			finally
+			{
+				System.Net.WebRequest.DefaultWebProxy = proxy;
+				Console.SetOut(console);
+			}
+			Assert.Contains("POST http://ldbauth.lycos.com/cgi-bin/mayaLogin ", answered.ToString());
+			Assert.Contains("POST http://build.tripod.lycos.com/adm/redirect/www/bin/membership/logout ", answered.ToString());
+			string[] sent = Directory.GetFiles(uploads, "GUID_*.txt");
+			Assert.Single(sent);
+			Assert.Equal(mware.getProductId(), File.ReadAllText(sent[0]));
+			Assert.False(File.Exists(AppPath + Path.GetFileName(sent[0])));
+			Close(editor);
+			Directory.Delete(uploads, true);
+		}
+
 		[Fact]
 		public void PreferencesComeBackFromTheirFile()
 		{

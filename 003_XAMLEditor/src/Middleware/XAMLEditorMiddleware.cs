@@ -340,6 +340,8 @@ namespace XAMLEditor.Middleware
 
                 //Write the login info to the login.
                 post_stream.Write(tripodLoginRequest, 0, tripodLoginRequest.Length);
+                //Closing the stream sends the login.
+                post_stream.Close();
 
                 //we create a new filestream instance, we also add the path name to
                 //where the file will be located.
@@ -386,6 +388,7 @@ namespace XAMLEditor.Middleware
 
                 post_stream = connection.OpenWrite(tripodLogoutUrl, "POST");	// URI or file name to open for writing.
                 post_stream.Write(tripodLogoutRequest, 0, tripodLogoutRequest.Length);
+                post_stream.Close();
             }
 
             return sent;
