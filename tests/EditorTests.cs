@@ -154,16 +154,21 @@ namespace Tests
 		{
 			XAMLEditorGUI editor = StartEditor("");
 			RichTextBox text = (RichTextBox) Field(editor, "richTextBox");
-			text.AppendText("<Canvas>");
-			text.AppendText("a");
-			text.AppendText("b");
 			Button undo = (Button) Field(editor, "UndoButton"), redo = (Button) Field(editor, "RedoButton");
-			undo.PerformClick();
-			Assert.Equal("<Canvas>a", text.Text);
-			undo.PerformClick();
-			Assert.Equal("<Canvas>", text.Text);
-			redo.PerformClick();
-			Assert.Equal("<Canvas>a", text.Text);
+			// Typed into the new box, then typed again after the whole text was deleted, when the
+			// last line has no line end of its own.
+			foreach (string[] typed in new string[][] {new string[] {"<Canvas>", "a", "b"}, new string[] {"one", "\n", "two"}})
+			{
+				foreach (string part in typed) text.SelectedText = part;
+				undo.PerformClick();
+				Assert.Equal(typed[0] + typed[1], text.Text);
+				undo.PerformClick();
+				Assert.Equal(typed[0], text.Text);
+				redo.PerformClick();
+				Assert.Equal(typed[0] + typed[1], text.Text);
+				text.SelectAll();
+				text.SelectedText = "";
+			}
 			Close(editor);
 		}
 

@@ -7,6 +7,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 using XAMLEditor.Middleware;
@@ -547,7 +548,7 @@ namespace XAMLEditor.GUI
 				style4TextBox.MappingName = mware.getDataTypeColumnName();
 				style2TextBox.MappingName = mware.getNameColumnName();
 				// The initial (empty) text is pushed so the first undo has a state to return to.
-				mware.pushText (this.richTextBox.Rtf);
+				mware.pushText (rtfWithoutLastPar(this.richTextBox));
 				
 				
 				if (mware.isRegistered) this.SLtextBox.Text = "This software is registered. ";
@@ -561,7 +562,7 @@ namespace XAMLEditor.GUI
 					else this.colorText = true;
 					this.OpenFile(false, null);
 					// The loaded file becomes a further undo state on top of the empty one.
-					mware.pushText (this.richTextBox.Rtf);
+					mware.pushText (rtfWithoutLastPar(this.richTextBox));
 				}
 
 				Object[] names = mware.getElementNamesForComboBoxes();
@@ -1360,12 +1361,12 @@ namespace XAMLEditor.GUI
 			// button text or name.
 			if (((System.Windows.Forms.Button) sender).Text == "Save File" || ((System.Windows.Forms.Button) sender).Name == "SaveButton")
 			{
-				success = mware.SaveFile (this.richTextBox.Rtf, this.richTextBox.Text);
+				success = mware.SaveFile (rtfWithoutLastPar(this.richTextBox), this.richTextBox.Text);
 			}
 
 			else if (((System.Windows.Forms.Button) sender).Name == "SaveAsButton" || ((System.Windows.Forms.Button) sender).Text == "Save File As ...")
 			{
-			  success = mware.SaveFileAs (this.richTextBox.Rtf, this.richTextBox.Text);
+			  success = mware.SaveFileAs (rtfWithoutLastPar(this.richTextBox), this.richTextBox.Text);
 			}
 
 			if (success)
@@ -1653,7 +1654,7 @@ namespace XAMLEditor.GUI
 				{
 					if (Path.GetExtension (filename) == ".rtf")
 					{
-						this.richTextBox.Rtf = rtfWithoutLastPar(filestring);
+						this.richTextBox.Rtf = filestring;
 						this.paintText = false;
 					}
 					else 
@@ -1868,11 +1869,11 @@ namespace XAMLEditor.GUI
 
 				// The current text is pushed onto the undo stack before the redo is applied, so
 				// the redo itself can be undone.
-				this.mware.pushText (this.richTextBox.Rtf);
+				this.mware.pushText (rtfWithoutLastPar(this.richTextBox));
 
 				this.buttonClicked = buttonTypes.REDO;
 
-				this.richTextBox.Rtf = rtfWithoutLastPar(mware.popRedo());
+				this.richTextBox.Rtf = mware.popRedo();
 				this.SLtextBox.Text = "redo successful.";
 
 				if (mware.getRedoStackCount() < 1) this.RedoButton.Enabled = false;
@@ -1900,13 +1901,13 @@ namespace XAMLEditor.GUI
 			{
 				// The current text goes onto the redo stack before the undo stack is popped. A
 				// later redo then restores exactly this state.
-				this.mware.pushRedo (this.richTextBox.Rtf);
+				this.mware.pushRedo (rtfWithoutLastPar(this.richTextBox));
 				this.RedoButton.Enabled = true;
 				// UNDO marks the next TextChanged as programmatic, so richTextBoxChanged does not
 				// push it as a new edit.
 				this.buttonClicked = buttonTypes.UNDO;
 
-				this.richTextBox.Rtf = rtfWithoutLastPar(mware.popText());
+				this.richTextBox.Rtf = mware.popText();
 				this.SLtextBox.Text = "undo successful.";
 
 				if (mware.getTextStackCount() < 1) this.UndoButton.Enabled = false;
@@ -2740,13 +2741,17 @@ namespace XAMLEditor.GUI
 		}
 
 		/// <summary>
-		/// The RTF without the paragraph mark that ends it. Mono reads that mark as one more line
-		/// end, so each set of Rtf would add one; without it the text comes back as it was.
+		/// The box's RTF without the paragraph mark that closes it. Mono closes its Rtf with that
+		/// mark, one \\par more than the Text has line ends, only when the last line has a line end
+		/// of its own, and reads the mark back as one more line end; without it the text comes
+		/// back as it was.
 		/// </summary>
-		private static string rtfWithoutLastPar(string rtf)
+		private static string rtfWithoutLastPar(RichTextBox box)
 		{
-			int i = rtf.LastIndexOf("\\par");
-			return i < 0 ? rtf : rtf.Remove(i, 4);
+			string rtf = box.Rtf;
+			MatchCollection marks = Regex.Matches(rtf, @"\\par\b");
+			if (marks.Count < box.Text.Split('\n').Length) return rtf;
+			return rtf.Remove(marks[marks.Count - 1].Index, 4);
 		}
 
 		/// <summary>
@@ -2765,7 +2770,7 @@ namespace XAMLEditor.GUI
 			
 			int startIndex = 0;
 
-			backupTextBox.Rtf = rtfWithoutLastPar(this.richTextBox.Rtf);
+			backupTextBox.Rtf = rtfWithoutLastPar(this.richTextBox);
 
 			if (this.saveCurrentPosition) startIndex = this.richTextBox.SelectionStart; 
 
@@ -2835,7 +2840,7 @@ namespace XAMLEditor.GUI
 			this.richTextBox.ReadOnly = this.BAcheckBox.Checked;
 			// The colored copy replaces the whole document. Any typing done while the scan ran is
 			// overwritten by the snapshot taken at the start.
-			this.richTextBox.Rtf = rtfWithoutLastPar(this.backupTextBox.Rtf);
+			this.richTextBox.Rtf = rtfWithoutLastPar(this.backupTextBox);
 			this.dontColorElementText = false;
 			this.SLtextBox.Text =  "The program is done coloring text.";
 		}
@@ -3129,7 +3134,7 @@ namespace XAMLEditor.GUI
 
 				if (this.buttonClicked == buttonTypes.REDO && mware.getRedoStackCount() == 0)
 				{
-					this.mware.pushText (this.richTextBox.Rtf);
+					this.mware.pushText (rtfWithoutLastPar(this.richTextBox));
 					this.paintText = false;
 				}
 
@@ -3137,7 +3142,7 @@ namespace XAMLEditor.GUI
 				if (this.buttonClicked == buttonTypes.KEY)
 				{
 					this.paintText = false;
-					this.mware.pushText (this.richTextBox.Rtf);
+					this.mware.pushText (rtfWithoutLastPar(this.richTextBox));
 					// Selects the character just typed to reset its color. A typed separator
 					// (punctuation, whitespace, ">", newline) triggers coloring of the tag name
 					// just before it. The caret is then put back.
@@ -3177,7 +3182,7 @@ namespace XAMLEditor.GUI
 				{
 					// An inserted element pushes one undo state, resets to NONE, and requests a
 					// full recolor.
-					this.mware.pushText (this.richTextBox.Rtf);
+					this.mware.pushText (rtfWithoutLastPar(this.richTextBox));
 					this.buttonClicked = buttonTypes.NONE;
 					this.paintText = true;
 				}
