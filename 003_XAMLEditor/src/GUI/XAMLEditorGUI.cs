@@ -2742,7 +2742,7 @@ namespace XAMLEditor.GUI
 
 		/// <summary>
 		/// The box's RTF without the paragraph mark that closes it. Mono closes its Rtf with that
-		/// mark, one \\par more than the Text has line ends, only when the last line has a line end
+		/// mark, one \par more than the Text has line ends, only when the last line has a line end
 		/// of its own, and reads the mark back as one more line end; without it the text comes
 		/// back as it was.
 		/// </summary>
