@@ -251,6 +251,15 @@ namespace Tests
 
 			Click(view, 120, 120);
 			Assert.Equal(Color.Green.ToArgb(), ((Bitmap) Buffer(view)).GetPixel(120, 120).ToArgb());
+
+			// The same page in another folder, naming the library by its full path, runs no code.
+			string folder = Path.Combine(Path.GetTempPath(), "elsewhere");
+			Directory.CreateDirectory(folder);
+			string library = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CodeBehindNS.dll");
+			File.WriteAllText(Path.Combine(folder, "MyPage.xaml"), File.ReadAllText(PagePath("../MyPage.xaml")).Replace("\"CodeBehindNS.dll\"", "\"" + library + "\""));
+			Render(view, Path.Combine(folder, "MyPage.xaml"));
+			Click(view, 120, 120);
+			Assert.Equal(Color.Red.ToArgb(), ((Bitmap) Buffer(view)).GetPixel(120, 120).ToArgb());
 		}
 
 		[Fact]

@@ -399,7 +399,9 @@ namespace MSAvalon.Windows.Navigation
                 if (attrib7 != null)
                 {
                     System.Uri cbUri = NORROTO.MiscWeb.URIFromString(attrib7.Value);
-                    _codeBehindFile = cbUri.LocalPath;
+                    // Only a file in the page's own folder, or below it, is taken as its code.
+                    if (cbUri.IsFile && System.IO.Path.GetFullPath(cbUri.LocalPath).StartsWith(System.IO.Path.GetFullPath(NORROTO.MiscWeb.BaseURI) + System.IO.Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+                        _codeBehindFile = cbUri.LocalPath;
                 }
                 attrib7 = currentNode.Attributes["def:Class"];
                 if (attrib7 != null)
