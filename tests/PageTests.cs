@@ -78,6 +78,8 @@ namespace Tests
 			Assert.Equal(Color.Green.ToArgb(), drawn.GetPixel(240, 150).ToArgb());    // DockPanel, Top
 			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(240, 185).ToArgb());     // DockPanel, Fill
 			Assert.Equal(Color.Green.ToArgb(), drawn.GetPixel(500, 25).ToArgb());     // Style="{GreenShape}"
+			Assert.Equal(Color.Crimson.ToArgb(), drawn.GetPixel(395, 225).ToArgb());  // Style="{Wedge}", one geometry
+			Assert.Equal(Color.Crimson.ToArgb(), drawn.GetPixel(435, 225).ToArgb());  // drawn by two paths
 		}
 	
 		/// <summary>

@@ -53,7 +53,7 @@ namespace MSAvalon.Windows.Media
         /// </summary>
         private void ReloadPathData()
         {
-            graphicsPath.ClearMarkers();
+            graphicsPath.Reset();
             graphicsPath.AddLine(_startPoint.PointAsPointF(), _endPoint.PointAsPointF());
             graphicsPath.CloseFigure();
         }

@@ -52,8 +52,8 @@ namespace MSAvalon.Windows.Media
       Point CurrentPoint = new Point();
       Point pPoint3 = new Point();
       
-      // The markers are cleared before the figures are appended again.
-      graphicsPath.ClearMarkers();
+      // The path is emptied before the figures are appended again.
+      graphicsPath.Reset();
       
       GraphicsPath gp = new GraphicsPath();
       

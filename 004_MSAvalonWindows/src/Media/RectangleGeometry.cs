@@ -25,12 +25,12 @@ namespace MSAvalon.Windows.Media
 
 
 		/// <summary>
-		/// Clears the markers and adds the current Rect as a plain rectangle; RadiusX and RadiusY
+		/// Empties the path and adds the current Rect as a plain rectangle; RadiusX and RadiusY
 		/// do not affect the path.
 		/// </summary>
 		private void ReloadPathData()
 		{
-			graphicsPath.ClearMarkers();
+			graphicsPath.Reset();
 
 			graphicsPath.AddRectangle(this.Rect.RectAsRectangleF());
 
