@@ -80,6 +80,10 @@ namespace Tests
 			Assert.Equal(Color.Green.ToArgb(), drawn.GetPixel(500, 25).ToArgb());     // Style="{GreenShape}"
 			Assert.Equal(Color.Crimson.ToArgb(), drawn.GetPixel(395, 225).ToArgb());  // Style="{Wedge}", one geometry
 			Assert.Equal(Color.Crimson.ToArgb(), drawn.GetPixel(435, 225).ToArgb());  // drawn by two paths
+			Assert.Equal(Color.Green.ToArgb(), drawn.GetPixel(380, 155).ToArgb());    // FlowPanel, second child
+			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(420, 155).ToArgb());     // FlowPanel, third child
+			Assert.Equal(Color.Gold.ToArgb(), drawn.GetPixel(622, 118).ToArgb());     // Border as large as its Line
+			Assert.Equal(Color.White.ToArgb(), drawn.GetPixel(670, 140).ToArgb());
 		}
 	
 		/// <summary>

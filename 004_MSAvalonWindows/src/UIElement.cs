@@ -548,8 +548,11 @@ namespace MSAvalon.Windows
 
 		public void Measure(Size availableSize)
 		{
-			// The size from MeasureCore is ignored here.
-			MeasureCore(availableSize);
+			// The caller reads the measured size back from availableSize, so a size that
+			// MeasureCore returns as a new object is copied into it.
+			Size desired = MeasureCore(availableSize);
+			availableSize.Width = desired.Width;
+			availableSize.Height = desired.Height;
 		}
 
 		protected virtual Size MeasureCore(Size availableSize)
