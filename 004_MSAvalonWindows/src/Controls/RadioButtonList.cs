@@ -31,8 +31,7 @@ namespace MSAvalon.Windows.Controls
 				m.Translate((float)top, (float)left, System.Drawing.Drawing2D.MatrixOrder.Append );
 				g.MultiplyTransform(m);
 				FrameworkElement lc = children.Current as FrameworkElement;
-				// s is passed by value and never grows, so every offset increment and the widths
-				// stay at the default size.
+				// RadioButton.ArrangeCore fills s with the button's width and height.
 				lc.Arrange(s);
 				lc.DrawXAML(g);
 				left += s.Height;
