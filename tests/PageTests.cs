@@ -108,6 +108,7 @@ namespace Tests
 			Assert.True(Shows(drawn, new Rectangle(150, 80, 1, 60), Color.LightGreen)); // first Row
 			Assert.True(Shows(drawn, new Rectangle(150, 80, 1, 60), Color.LightBlue));  // second Row
 			Assert.True(Shows(drawn, new Rectangle(150, 120, 120, 60), Color.Green));   // a Cell's Rectangle
+			Assert.False(Shows(drawn, new Rectangle(150, 80, 50, 100), Color.Green));  // beyond the first row's Image
 		}
 	
 		/// <summary>

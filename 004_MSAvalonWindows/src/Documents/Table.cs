@@ -124,7 +124,7 @@ namespace MSAvalon.Windows.Documents
                         // Arrange fills psize with the child's measured size.
                         ve.Arrange(psize);
                         // Each column starts at the even share and widens to its widest content.
-                        if (colW != 0)
+                        if (dblCellW[i] < colW)
                             dblCellW[i] = colW;
                         if (dblCellW[i] < psize.Width)
                             dblCellW[i] = psize.Width;
