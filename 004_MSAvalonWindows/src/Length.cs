@@ -84,9 +84,8 @@ namespace MSAvalon.Windows
 			{
 				numbers = valueAsString.Replace("pt", "");
 				numbers.Trim();
-				// Points keep their numeric value unscaled and are tagged as pixels, so "2pt"
-				// yields 2.
-				Value = Convert.ToSingle(numbers) ;
+				// Points convert at 96 pixels to 72 points, e.g. "9pt" becomes 12.
+				Value = Convert.ToSingle(numbers) * 96.0f / 72.0f;
 				UnitType = UnitType.Pixel;
 				IsPercent = false;
 			}
