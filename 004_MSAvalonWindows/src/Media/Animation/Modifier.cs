@@ -29,15 +29,18 @@ namespace MSAvalon.Windows.Media.Animation
 		private double _repeatCount;
 		/// <summary>
 		/// Elapsed time is measured in milliseconds, while Begin offset and Duration are multiplied
-		/// by 1000, so they are read as seconds.
+		/// by 1000, so they are read as seconds. Progress counts from the end of the Begin offset.
 		/// </summary>
 		public virtual object GetValue(object baseValue)
 		{
-			_internalCurrentTime = Environment.TickCount - _internalBegin;
+			// Unspecified (-1) and Indefinite (-2) are no delay.
+			long delay = 0;
+			if(_begin != null && _begin.Offset.Value > 0)
+				delay = _begin.Offset.Value * 1000;
+			_internalCurrentTime = Environment.TickCount - _internalBegin - delay;
 			// Before the Begin offset has passed, the base value is returned unchanged.
-			if(_begin != null)
-				if((double)_internalCurrentTime < (double)(_begin.Offset.Value * 1000))
-					return baseValue;
+			if(_internalCurrentTime < 0)
+				return baseValue;
 			
 			// Without a Duration the animation stays at its start.
 			if(_duration.Value <= 0)
@@ -45,13 +48,14 @@ namespace MSAvalon.Windows.Media.Animation
 			// For a Duration of 2 and 500 ms elapsed, progress is 0.25.
 			_progress = ((double)_internalCurrentTime / (double)(_duration.Value * 1000));
 			// Past the end, the repeat count goes up, the direction flips if AutoReverse is set,
-			// the clock restarts, and the method runs again from the start of the new cycle.
+			// the clock restarts, and the method runs again from the start of the new cycle, which
+			// follows at once: the Begin offset delays only the first.
 			if(_progress > 1)
 			{
 				_currentRepeat += 1;
 				if(AutoReverse)
 					_isReversed = !_isReversed;
-				_internalBegin = Environment.TickCount;
+				_internalBegin = Environment.TickCount - delay;
 				return GetValue(baseValue);
 			}
 			// On a reversed pass, progress runs from 1 down to 0.
