@@ -19,11 +19,10 @@ namespace MSAvalon.Windows.Media.Animation
 		private TimeType _timeType;
 
 		/// <summary>
-		/// Unspecified and Indefinite are never assigned here, so both hold the default struct:
-		/// Value 0 with the default TimeType.
+		/// The times that the constructors give for "-1" and "Indefinite".
 		/// </summary>
-		public static Time Unspecified;
-		public static Time Indefinite;
+		public static Time Unspecified = new Time(-1);
+		public static Time Indefinite = new Time("Indefinite");
 
 		/// <summary>
 		/// The global timer.
