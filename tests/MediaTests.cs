@@ -59,6 +59,12 @@ namespace Tests
 			foreach (object clip in clips)
 				Assert.Equal("playing", Mode(clip));
 
+			// A new source stops the player of the one it replaces.
+			((Video) view.NavigationApplication.FindResource("first")).Source = new VideoData(PageTests.PagePath("clip.mpg"));
+			Assert.Equal("stopped", Mode(clips[0]));
+			clips = ((System.Collections.ArrayList) Player("Video", "Clips")).ToArray();
+			Assert.Equal(2, clips.Length);
+
 			view.src = PageTests.PagePath("second.xaml");
 			Assert.Empty(view.Controls);
 			foreach (object clip in clips)

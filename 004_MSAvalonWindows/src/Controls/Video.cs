@@ -158,6 +158,14 @@ namespace MSAvalon.Windows.Controls
             }
             set
             {
+                // The player of the source that is replaced stops with it.
+                VideoData old = Source;
+                if (old != null && old.video != null && old != value)
+                {
+                    old.video.Stop();
+                    old.video.Dispose();
+                    Clips.Remove(old.video);
+                }
                 SetValue(SourceProperty, value);
                 Reset();
             }
