@@ -35,8 +35,13 @@ namespace Tests
 		[Fact]
 		public void AudioPlaysPausesAndStopsWhenThePageIsLeft()
 		{
+			// From a folder whose name holds a blank.
+			string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "a folder");
+			System.IO.Directory.CreateDirectory(folder);
+			foreach (string file in new string[] {"audio.xaml", "tone.wav"})
+				System.IO.File.Copy(PageTests.PagePath(file), System.IO.Path.Combine(folder, file), true);
 			XAMLViewControl view = new XAMLViewControl();
-			PageTests.Render(view, "audio.xaml");
+			PageTests.Render(view, System.IO.Path.Combine(folder, "audio.xaml"));
 			object sound = Player("Audio", "Sound");
 			Assert.Equal("playing", Mode(sound));
 

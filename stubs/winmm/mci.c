@@ -138,8 +138,21 @@ int mciSendString(const char *command, char *ret, int len, void *callback)
 
 	answer(ret, len, "");
 	snprintf(text, sizeof text, "%s", command);
-	for (word = strtok(text, " \t"); word != NULL && n < MAX_WORDS; word = strtok(NULL, " \t"))
-		w[n++] = word;
+	/* Words are split at blanks; a word in double quotes, such as a file name, may hold blanks. */
+	for (word = text; n < MAX_WORDS; ) {
+		word += strspn(word, " \t");
+		if (*word == '\0')
+			break;
+		if (*word == '"') {
+			w[n++] = ++word;
+			word += strcspn(word, "\"");
+		} else {
+			w[n++] = word;
+			word += strcspn(word, " \t");
+		}
+		if (*word != '\0')
+			*word++ = '\0';
+	}
 	if (n == 0)
 		return MCIERR_UNRECOGNIZED_COMMAND;
 	if (strcasecmp(w[0], "open") == 0)

@@ -151,7 +151,7 @@ namespace Multimedia {
 		}
 
 		protected override string GetOpenString() {
-			return "OPEN " + File + " TYPE MPEGVideo ALIAS " + Alias
+			return "OPEN \"" + File + "\" TYPE MPEGVideo ALIAS " + Alias
 					+ " PARENT " + owner.Handle.ToInt64() + " STYLE CHILD";
 		}
 

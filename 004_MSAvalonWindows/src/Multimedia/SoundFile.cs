@@ -27,10 +27,10 @@ namespace Multimedia {
 		/// Generate the message string to open the sound file for playback.
 		/// </summary>
 		protected override string GetOpenString() {
-			// The command names the file, the device type that plays it, and the alias that later
-			// commands use to refer to the opened device.
-			return "OPEN " + File
-					+ " TYPE MPEGVideo ALIAS "
+			// The command names the file, in quotes since its path may hold blanks, the device type
+			// that plays it, and the alias that later commands use to refer to the opened device.
+			return "OPEN \"" + File
+					+ "\" TYPE MPEGVideo ALIAS "
 					+ Alias;
 		}
 	}
