@@ -83,6 +83,7 @@ namespace Tests
 			Assert.Equal(Color.Green.ToArgb(), drawn.GetPixel(380, 155).ToArgb());    // FlowPanel, second child
 			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(420, 155).ToArgb());     // FlowPanel, third child
 			Assert.Equal(Color.Navy.ToArgb(), drawn.GetPixel(655, 45).ToArgb());     // 30pt wide and high: 40 pixels
+			Assert.Equal(Color.Sienna.ToArgb(), drawn.GetPixel(535, 255).ToArgb());   // scaled, then moved
 			Assert.Equal(Color.Gold.ToArgb(), drawn.GetPixel(622, 118).ToArgb());     // Border as large as its Line
 			Assert.Equal(Color.White.ToArgb(), drawn.GetPixel(670, 140).ToArgb());
 		}

@@ -42,8 +42,8 @@ namespace MSAvalon.Windows.Media
 		}
 		
 		/// <summary>
-		/// With more than one child, each child's matrix is appended to the Graphics transform in
-		/// turn. A single child applies itself directly.
+		/// With more than one child, each child's matrix is put before the Graphics transform in
+		/// turn, as a single child applies itself, so the last child acts on the points first.
 		/// </summary>
 		internal override void ApplyTransform(Graphics g )
 		{
@@ -54,7 +54,7 @@ namespace MSAvalon.Windows.Media
 				System.Drawing.Drawing2D.Matrix m = t.Matrix.CreateDrawingMatrix();
 				if (objectList.Count>1)
 				{
-					original.Multiply(m, System.Drawing.Drawing2D.MatrixOrder.Append);
+					original.Multiply(m, System.Drawing.Drawing2D.MatrixOrder.Prepend);
 					g.Transform = original;
 				}
 				else
