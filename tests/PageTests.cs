@@ -72,6 +72,7 @@ namespace Tests
 
 			Assert.Equal(Color.Purple.ToArgb(), drawn.GetPixel(340, 37).ToArgb());    // Polygon
 			Assert.Equal(Color.Yellow.ToArgb(), drawn.GetPixel(580, 30).ToArgb());    // Transparent over yellow
+			Assert.Equal(Color.Yellow.ToArgb(), drawn.GetPixel(580, 45).ToArgb());    // an unknown colour over yellow
 			Assert.Equal(Color.Teal.ToArgb(), drawn.GetPixel(265, 85).ToArgb());      // PathGeometry
 			Assert.Equal(Color.Coral.ToArgb(), drawn.GetPixel(590, 160).ToArgb());    // SkewTransform
 			Assert.Equal(Color.Red.ToArgb(), drawn.GetPixel(160, 170).ToArgb());      // DockPanel, Left

@@ -79,9 +79,9 @@ namespace NORROTO
 			}
 			else
 			{
-				// could be a predefined color name;
+				// could be a predefined color name; an unknown one stays transparent
 				Color color = ColorFromName(colorValue.ToLower());
-				return Color.FromArgb((int)(opacity*255),(int)color.R,(int)color.G,(int)color.B);
+				return Color.FromArgb((int)(opacity*color.A),(int)color.R,(int)color.G,(int)color.B);
 			}
 		}
 		internal static string currentColor = "";
