@@ -79,7 +79,7 @@ internal override bool LoadAttribute(object dp, string AttributeValue)
     }
     else if(dp==FontUriProperty)
     { string syswindir=Environment.GetFolderPath(Environment.SpecialFolder.System);
-      syswindir=syswindir.Replace("System32","");
+      syswindir=System.Text.RegularExpressions.Regex.Replace(syswindir,"System32","",System.Text.RegularExpressions.RegexOptions.IgnoreCase);
       syswindir+=@"Fonts\";
       if(System.IO.File.Exists(syswindir+AttributeValue))
 	SetValue(dp, NORROTO.MiscWeb.URIFromString(syswindir+AttributeValue));
