@@ -48,6 +48,11 @@ namespace Tests
 			MediaFile.GetProperty("Paused").SetValue(sound, true, null);
 			Assert.Equal("paused", Mode(sound));
 
+			// A new source stops the sound of the one it replaces.
+			((Audio) view.NavigationApplication.FindResource("tone")).Source = new AudioData(PageTests.PagePath("tone.wav"));
+			Assert.Equal("stopped", Mode(sound));
+			sound = Player("Audio", "Sound");
+
 			view.src = PageTests.PagePath("second.xaml");
 			Assert.Equal("stopped", Mode(sound));
 		}

@@ -122,8 +122,15 @@ namespace MSAvalon.Windows.Controls
 		public AudioData Source
 		{
 			get { return GetValue(SourceProperty) as AudioData;}
-			// Setting Source restarts playback through Reset.
-			set {SetValue(SourceProperty,value);Reset();}
+			// Setting Source restarts playback through Reset, after the sound of the source it
+			// replaces has stopped.
+			set
+			{
+				AudioData old=Source;
+				if(old!=null && old!=value)
+					old.Stop();
+				SetValue(SourceProperty,value);Reset();
+			}
 		}
 
 		public double Volume
