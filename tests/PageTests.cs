@@ -155,7 +155,7 @@ namespace Tests
 			Thread.Sleep(1000);
 			view.Render();
 			Assert.Equal(Color.Orange.ToArgb(), drawn.GetPixel(250, 40).ToArgb());  // LengthAnimation
-			Assert.Equal(Color.White.ToArgb(), drawn.GetPixel(260, 250).ToArgb());  // Begin="1": just started
+			Assert.Equal(Color.White.ToArgb(), drawn.GetPixel(290, 250).ToArgb());  // Begin="1": just started
 			Assert.True(drawn.GetPixel(50, 40).B > start.B + 50);                    // ColorAnimation
 		}
 	
