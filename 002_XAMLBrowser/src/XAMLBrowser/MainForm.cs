@@ -86,8 +86,6 @@ namespace XAMLBrowser
 			PolicyLevel policy = PolicyLevel.CreateAppDomainLevel();
 			PermissionSet permissionSet = new PermissionSet(PermissionState.None);
 			SecurityPermissionFlag flags =
-				SecurityPermissionFlag.UnmanagedCode		|
-				SecurityPermissionFlag.SkipVerification		|
 				SecurityPermissionFlag.Execution			|
 				SecurityPermissionFlag.ControlThread
 				
