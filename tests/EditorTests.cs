@@ -38,11 +38,11 @@ namespace Tests
 		/// <summary>
 		/// The editor's main window, made as Main makes it, with the file to open or "".
 		/// </summary>
-		internal static XAMLEditorGUI StartEditor(string file)
+		internal static XAMLEditorGUI StartEditor(string file, string path = null)
 		{
 			typeof(XAMLEditorGUI).GetField("startDialog", BindingFlags.NonPublic | BindingFlags.Static)
 				.SetValue(null, new Dialog("Please wait while the program loads."));
-			XAMLEditorGUI editor = new XAMLEditorGUI(new string[] {file, AppPath});
+			XAMLEditorGUI editor = new XAMLEditorGUI(new string[] {file, path ?? AppPath});
 			editor.Show();
 			return editor;
 		}
@@ -147,6 +147,35 @@ namespace Tests
 			((Button) Field(editor, "insertButton")).PerformClick();
 			Assert.Equal("<Canvas>\n   <Line/>\n   <Rectangle>\n   </Rectangle>\n\n   <Path/>\n</Canvas>", text.Text);
 			Close(editor);
+		}
+
+		[Fact]
+		public void CategoryAndElementFormsWriteQuotesAmpersandsAndGreekLettersAsXml()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "editor-forms") + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(path + "xml");
+			foreach (string file in Directory.GetFiles(AppPath + "xml"))
+				File.Copy(file, path + "xml" + Path.DirectorySeparatorChar + Path.GetFileName(file), true);
+			XAMLEditorGUI editor = StartEditor("", path);
+			string name = "Fish & \"Chips\" <\u03bb>";
+			foreach (Form form in new Form[] {(Form) Field(editor, "acf"), (Form) Field(editor, "ef")})
+			{
+				foreach (string box in new string[] {"textBoxName", "textBoxComment"})
+					((TextBox) form.GetType().GetField(box, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = name;
+				if (form is AddElementForm)
+					((ComboBox) form.GetType().GetField("comboBoxParent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).SelectedIndex = 0;
+				form.GetType().GetMethod("buttonAdd_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] {null, EventArgs.Empty});
+			}
+			Close(editor);
+
+			XAMLEditorData data = new XAMLEditorData(null, "", path);
+			Assert.True(data.getCategoryNames().Contains(name));
+			Assert.True(data.getElementNames().Contains(name));
+			Assert.True(data.fileOps(name, operationType.DELETE, "\\categories.xml", "category", "NA"));
+			Assert.True(data.fileOps(name, operationType.DELETE, "\\elements.xml", "element", "NA"));
+			data = new XAMLEditorData(null, "", path);
+			Assert.False(data.getCategoryNames().Contains(name));
+			Assert.False(data.getElementNames().Contains(name));
 		}
 
 		[Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Collections;
+using System.Security;
 using System.ComponentModel;
 using System.Windows.Forms;
 using XAMLEditor.GUI;
@@ -237,7 +238,8 @@ namespace XAMLEditor
             if ( successful )
             {
                 //add category info & opening category tag to arraylist strings
-                Strings.Add("\t<category name=\"" + textBoxName.Text + "\" type=\"menu\" comment=\"" + textBoxComment.Text + "\">\n");
+                //the typed text is escaped for XML, so a quote, & or < stays text
+                Strings.Add("\t<category name=\"" + SecurityElement.Escape(textBoxName.Text) + "\" type=\"menu\" comment=\"" + SecurityElement.Escape(textBoxComment.Text) + "\">\n");
                 
                 //add menu items to the arraylist strings
                 for ( m = 0; m < MenuItems.Count; m++ )
@@ -246,7 +248,7 @@ namespace XAMLEditor
                     XAMLEditor.Middleware.Attribute menuItem = (XAMLEditor.Middleware.Attribute)MenuItems[m];
                     // Each menu item becomes one self-closing line, in the order it was added;
                     // with no items the category holds only its opening and closing tags.
-                    Strings.Add("\t\t<menuItem type=\"" + menuItem.getType() + "\" name=\"" + menuItem.getName() + "\" comment=\"" + menuItem.getComment() + "\"/>\n");
+                    Strings.Add("\t\t<menuItem type=\"" + menuItem.getType() + "\" name=\"" + SecurityElement.Escape(menuItem.getName()) + "\" comment=\"" + SecurityElement.Escape(menuItem.getComment()) + "\"/>\n");
                 }
                 
                 //add closing tag

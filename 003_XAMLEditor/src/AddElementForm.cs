@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
+using System.Security;
 using XAMLEditor.Middleware;
 using XAMLEditor.GUI;
 using Attribute = XAMLEditor.Middleware.Attribute;
@@ -423,9 +424,8 @@ namespace XAMLEditor
 				// assumes the file ends in exactly that tag and nothing else.
 				fs.Seek(-11, SeekOrigin.End);
 				String str="";
-				// The name, type and comment text go into the XML unescaped, so a quote or angle
-				// bracket in any of them changes the markup that gets written.
-				this.Strings.Add("\t<element name=\""+this.textBoxName.Text+"\" type=\""+(string)this.comboBoxType.SelectedItem+"\" comment=\""+this.textBoxComment.Text+"\">\n");
+				// The typed name and comment are escaped for XML, so a quote, & or < stays text.
+				this.Strings.Add("\t<element name=\""+SecurityElement.Escape(this.textBoxName.Text)+"\" type=\""+(string)this.comboBoxType.SelectedItem+"\" comment=\""+SecurityElement.Escape(this.textBoxComment.Text)+"\">\n");
 				this.Strings.Add("\t\t<parent name=\""+(String)this.comboBoxParent.SelectedItem+"\"/>\n");
 				for (int i = 0; i < Attributes.Count; i++)
 				{
@@ -442,7 +442,7 @@ namespace XAMLEditor
 						else if (temp.getValue()=="Property")
 							value="property";
 			
-						this.Strings.Add("\t\t<"+value+" type=\""+temp.getType()+"\" name=\""+temp.getName()+"\" comment=\""+temp.getComment()+"\"/>\n");
+						this.Strings.Add("\t\t<"+value+" type=\""+temp.getType()+"\" name=\""+SecurityElement.Escape(temp.getName())+"\" comment=\""+SecurityElement.Escape(temp.getComment())+"\"/>\n");
 					}
 					else
 						this.GUI.setStatusLine("Attribute "+temp.getName()+" not added due to not all information was provided.");
@@ -454,12 +454,8 @@ namespace XAMLEditor
 				for(int i=0; i<Strings.Count; i++)
 				{
 					str=((string)Strings[i]);
-					// Each character is turned into a single byte, so only characters up to code
-					// 255 can be written; a higher one makes Convert.ToByte throw partway through
-					// the write.
-					Byte[] temp = new Byte[str.Length];
-					for(int j=0; j<str.Length; j++)
-						temp[j]=System.Convert.ToByte(str[j]);
+					// The file is read as UTF-8, as XML without a declaration is.
+					Byte[] temp = System.Text.Encoding.UTF8.GetBytes(str);
 					fs.Write(temp, 0, temp.Length);
 					str="";
 				}

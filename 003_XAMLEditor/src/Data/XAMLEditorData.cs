@@ -6,6 +6,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Data;
 using System.Text;
+using System.Security;
 using XAMLEditor.Middleware;
 using XAMLEditor.xml;
 
@@ -542,17 +543,16 @@ namespace XAMLEditor.Data
 			bool wasFileUpdated = false;
 			bool doneSearching = false;
 			
-			ASCIIEncoding encoding = new ASCIIEncoding();
+			Encoding encoding = Encoding.UTF8;
 			int length = searchForItem.Length;
 			// Quotes are added so only a whole attribute value matches, for example "Button" but
 			// not "ToggleButton". The unquoted name is taken back out afterwards, and length keeps
 			// the original length.
 			searchForItem = "\"" + searchForItem + "\"";
 			
-			if(categoryToDeleteFrom != "NA") categoryToDeleteFrom = "\"" + categoryToDeleteFrom + "\"";
-			// The name is turned into ASCII bytes; characters outside ASCII will not match the
-			// file.
-			byte [] searchForBytesWithQoutes = encoding.GetBytes(searchForItem);
+			if(categoryToDeleteFrom != "NA") categoryToDeleteFrom = "\"" + SecurityElement.Escape(categoryToDeleteFrom) + "\"";
+			// The names are looked for as the file holds them: escaped for XML, in UTF-8.
+			byte [] searchForBytesWithQoutes = encoding.GetBytes("\"" + SecurityElement.Escape(searchForItem.Substring(1,length)) + "\"");
 			searchForItem = searchForItem.Substring(1,length);
 	
 			FileStream myFile = new FileStream(this.xmlDirectory+fileToSearch,FileMode.Open,FileAccess.Read);
@@ -706,8 +706,7 @@ namespace XAMLEditor.Data
 
 		/// <summary>
 		/// Writes over the last 13 bytes of the category file, so each call's strings must
-		/// themselves end with the file's closing text. Each char becomes a single byte, and
-		/// Convert.ToByte throws for a char above 255.
+		/// themselves end with the file's closing text. The strings are written as UTF-8.
 		/// </summary>
 		public void addCategoryXML(ArrayList Strings) 
 		{
@@ -719,8 +718,7 @@ namespace XAMLEditor.Data
 			for(int x = 0; x < Strings.Count; x++)
 			{
 				stringToWrite = (string)Strings[x];
-				byte[] array = new byte[stringToWrite.Length];
-				for(int ctr = 0; ctr < stringToWrite.Length; ctr++) array[ctr] = Convert.ToByte(stringToWrite[ctr]);
+				byte[] array = Encoding.UTF8.GetBytes(stringToWrite);
 
 				writingFile.Write(array,0,array.Length);
 				stringToWrite = "";
@@ -745,9 +743,9 @@ namespace XAMLEditor.Data
 				if(itemType == formType.MENUITEM) elementTag = "category";
 				else elementTag = "menuItem";
 
-				// Menu entries are written as text straight into the category file. Values are not
-				// escaped, so a quote or '<' in a name or comment breaks the markup.
-				this.textToInsert = "\t\t<menuItem type=\""+tagAttributes.getType()+"\""+" name=\""+tagAttributes.getName()+"\""+" comment=\""+tagAttributes.getComment();
+				// Menu entries are written as text straight into the category file, with the name
+				// and comment escaped for XML.
+				this.textToInsert = "\t\t<menuItem type=\""+tagAttributes.getType()+"\""+" name=\""+SecurityElement.Escape(tagAttributes.getName())+"\""+" comment=\""+SecurityElement.Escape(tagAttributes.getComment());
 
 				// Every entry but a menu is self-closing, while a menu entry gets an empty open and
 				// close pair so items can later go inside it.
