@@ -105,6 +105,8 @@ namespace Tests
 			for (int i = 0; i < rows.Count; i++) names[i] = (string) rows[i][1];
 			Assert.Equal(new string[] {"CenterX", "CenterY", "Fill", "Height", "ID", "Opacity", "RadiusX", "RadiusY",
 				"Stroke", "StrokeThickness", "Style", "Visibility", "Width"}, names);
+			// No empty row to add: a row there has no data type and no editor to paint.
+			Assert.False(rows.AllowNew);
 			Close(editor);
 		}
 
@@ -144,8 +146,17 @@ namespace Tests
 			text.Text = "<Canvas>\n   <Line/>\n\n   <Path/>\n</Canvas>";
 			text.SelectionStart = 20;
 			OpenElementMenu(editor, 2, 1);                        // Shapes, Rectangle
-			((Button) Field(editor, "insertButton")).PerformClick();
+			// Colouring, as it runs while typing, leaves the element to insert as it was.
+			typeof(XAMLEditorGUI).GetMethod("colorElementNames", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, null);
+			text.SelectionStart = 20;
+			Button insert = (Button) Field(editor, "insertButton");
+			insert.PerformClick();
 			Assert.Equal("<Canvas>\n   <Line/>\n   <Rectangle>\n   </Rectangle>\n\n   <Path/>\n</Canvas>", text.Text);
+
+			// On the first line it goes in before that line.
+			text.SelectionStart = 0;
+			insert.PerformClick();
+			Assert.Equal("<Rectangle>\n</Rectangle>\n<Canvas>\n   <Line/>\n   <Rectangle>\n   </Rectangle>\n\n   <Path/>\n</Canvas>", text.Text);
 			Close(editor);
 		}
 
@@ -198,6 +209,14 @@ namespace Tests
 				text.SelectAll();
 				text.SelectedText = "";
 			}
+			// What is typed after an Undo is undone step by step too.
+			text.Text = "";
+			foreach (string part in new string[] {"a", "b", "c"}) text.SelectedText = part;
+			undo.PerformClick();
+			text.SelectionStart = text.TextLength;
+			foreach (string part in new string[] {"d", "e"}) text.SelectedText = part;
+			undo.PerformClick();
+			Assert.Equal("abd", text.Text);
 			Close(editor);
 		}
 

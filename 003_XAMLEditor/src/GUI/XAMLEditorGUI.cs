@@ -1325,6 +1325,8 @@ namespace XAMLEditor.GUI
 				this.insertButton.Visible = true;
 
 				DataSet MyDataSet = mware.getGridAttributesDataSet();
+				// The rows are the element's attributes: the grid offers no new one.
+				MyDataSet.Tables["myTable"].DefaultView.AllowNew = false;
 				dataGridAttributes.DataSource = MyDataSet.Tables["myTable"].DefaultView;
 				// Attaches the columns to the grid again now that it has rows, so the value
 				// column builds its editors.
@@ -1911,6 +1913,8 @@ namespace XAMLEditor.GUI
 				this.SLtextBox.Text = "undo successful.";
 
 				if (mware.getTextStackCount() < 1) this.UndoButton.Enabled = false;
+				// The next typing is pushed again, as after a redo.
+				this.buttonClicked = buttonTypes.NONE;
 			}
 			else
 			{
@@ -2634,9 +2638,10 @@ namespace XAMLEditor.GUI
 
 			int scrollLeft;
 			
-			// Scans left from the caret for the previous newline. lineStartIndex keeps its last
-			// value when none is found, including when the caret is at index 0 or 1.
-			for (scrollLeft = currentPosition - 1; scrollLeft > 0; scrollLeft--)
+			// Scans left from the caret for the previous newline. With none, the caret is on the
+			// first line, which starts at 0.
+			this.lineStartIndex = 0;
+			for (scrollLeft = currentPosition - 1; scrollLeft >= 0; scrollLeft--)
 			{
 				// Find the first return.
 
@@ -2801,9 +2806,10 @@ namespace XAMLEditor.GUI
 					{
 						for (int i = 0; i < ElementNames.Count; i++)
 						{
-							elementName = (string) ElementNames[i];
+							// A name of its own: elementName is the element that INSERT writes.
+							string name = (string) ElementNames[i];
 
-							if (elementName == item)
+							if (name == item)
 							{
 								this.backupTextBox.Select(temp, item.Length);
 								backupTextBox.SelectionColor = this.ElementColor;
