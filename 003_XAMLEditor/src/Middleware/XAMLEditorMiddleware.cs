@@ -1516,7 +1516,8 @@ namespace XAMLEditor.Middleware
                 if(result == DialogResult.OK)
                 {
                     currentFileName = SaveFileDialog1.FileName;
-                    SaveFile(rtftext, text);
+                    if (!SaveFile(rtftext, text))
+                        return false;
                 } 
             }
             catch (Exception)
