@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using Color = System.Drawing.Color;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -160,13 +161,22 @@ namespace Tests
 			Close(editor);
 		}
 
-		[Fact]
-		public void CategoryAndElementFormsWriteQuotesAmpersandsAndGreekLettersAsXml()
+		/// <summary>
+		/// A folder holding a copy of the editor's data files, for a test that changes them.
+		/// </summary>
+		static string CopyOfTheDataFiles(string name)
 		{
-			string path = Path.Combine(Path.GetTempPath(), "editor-forms") + Path.DirectorySeparatorChar;
+			string path = Path.Combine(Path.GetTempPath(), name) + Path.DirectorySeparatorChar;
 			Directory.CreateDirectory(path + "xml");
 			foreach (string file in Directory.GetFiles(AppPath + "xml"))
 				File.Copy(file, path + "xml" + Path.DirectorySeparatorChar + Path.GetFileName(file), true);
+			return path;
+		}
+
+		[Fact]
+		public void CategoryAndElementFormsWriteQuotesAmpersandsAndGreekLettersAsXml()
+		{
+			string path = CopyOfTheDataFiles("editor-forms");
 			XAMLEditorGUI editor = StartEditor("", path);
 			string name = "Fish & \"Chips\" <\u03bb>";
 			foreach (Form form in new Form[] {(Form) Field(editor, "acf"), (Form) Field(editor, "ef")})
@@ -187,6 +197,32 @@ namespace Tests
 			data = new XAMLEditorData(null, "", path);
 			Assert.False(data.getCategoryNames().Contains(name));
 			Assert.False(data.getElementNames().Contains(name));
+		}
+
+		[Fact]
+		public void DeleteFormFindsTypedAndPressedLettersAlsoAfterADelete()
+		{
+			XAMLEditorGUI editor = StartEditor("", CopyOfTheDataFiles("editor-delete"));
+			DeleteForm form = (DeleteForm) Field(editor, "dmcf");
+			form.changeFormType(formType.CATEGORY);
+			form.selectFormOperation(formOperation.DELETE, null);
+			form.Show();
+			ComboBox names = (ComboBox) typeof(DeleteForm).GetField("comboBoxName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+			MethodInfo keyUp = typeof(DeleteForm).GetMethod("comboBoxName_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance);
+
+			// A capital letter typed into the box finds its item.
+			string last = (string) names.Items[names.Items.Count - 1];
+			names.Text = last.Substring(0, 1);
+			Assert.Equal(last, names.SelectedItem);
+
+			// The last item, found by its key and deleted; the same key again finds none.
+			Keys key = (Keys) last[0];
+			keyUp.Invoke(form, new object[] {null, new KeyEventArgs(key)});
+			typeof(DeleteForm).GetMethod("buttonDelete_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] {null, EventArgs.Empty});
+			Assert.DoesNotContain(last, names.Items.Cast<string>());
+			keyUp.Invoke(form, new object[] {null, new KeyEventArgs(key)});
+			Assert.Null(names.SelectedItem);
+			Close(editor);
 		}
 
 		[Fact]

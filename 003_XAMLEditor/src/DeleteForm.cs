@@ -353,8 +353,8 @@ namespace XAMLEditor
 			else if (comboBoxName.Text != (string)comboBoxName.SelectedItem){
 				string selection = comboBoxName.Text;
 				for (int i = 0; i < comboBoxName.Items.Count; i++){
-					// Stops at the first item whose lowercased text starts with the typed text.
-					if (((string)comboBoxName.Items[i]).ToLower().StartsWith(selection)){
+					// Stops at the first item whose text starts with the typed text, in any case.
+					if (((string)comboBoxName.Items[i]).ToLower().StartsWith(selection.ToLower())){
 						comboBoxName.SelectedIndex = i;
 						break;
 					}
@@ -377,10 +377,10 @@ namespace XAMLEditor
 				char ch = Convert.ToChar(value);
 				string selection = Convert.ToString(ch);
 				// Pressing the same key again starts after the last match, wrapping to 0; e.g.
-				// with 5 items and lastIndex 4 the search restarts at 0.
+				// with 5 items and lastIndex 4, or fewer items since, the search restarts at 0.
 				if (lastKey == selection){
 					initialIndex = lastIndex + 1;
-					if (initialIndex == comboBoxName.Items.Count)
+					if (initialIndex >= comboBoxName.Items.Count)
 						initialIndex = 0;
 				}
 				
