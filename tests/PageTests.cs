@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -68,13 +69,18 @@ namespace Tests
 		[Fact]
 		public void ShapesPanelsBrushesAndTransformsDrawWhereThePageSays()
 		{
+			// Read where a comma is the decimal separator.
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
 			Bitmap drawn = Render(new XAMLViewControl(), "drawing.xaml", 700, 300);
+			Thread.CurrentThread.CurrentCulture = culture;
 
 			Assert.Equal(Color.Purple.ToArgb(), drawn.GetPixel(340, 37).ToArgb());    // Polygon
 			Assert.Equal(Color.Yellow.ToArgb(), drawn.GetPixel(580, 30).ToArgb());    // Transparent over yellow
 			Assert.Equal(Color.Yellow.ToArgb(), drawn.GetPixel(580, 45).ToArgb());    // an unknown colour over yellow
 			Assert.Equal(Color.Teal.ToArgb(), drawn.GetPixel(265, 85).ToArgb());      // PathGeometry
 			Assert.Equal(Color.Coral.ToArgb(), drawn.GetPixel(590, 160).ToArgb());    // SkewTransform
+			Assert.Equal(Color.Maroon.ToArgb(), drawn.GetPixel(337, 91).ToArgb());    // RotateTransform, 45.0
 			Assert.Equal(Color.Red.ToArgb(), drawn.GetPixel(160, 170).ToArgb());      // DockPanel, Left
 			Assert.Equal(Color.Green.ToArgb(), drawn.GetPixel(240, 150).ToArgb());    // DockPanel, Top
 			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(240, 185).ToArgb());     // DockPanel, Fill

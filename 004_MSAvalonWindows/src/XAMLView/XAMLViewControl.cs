@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using MSAvalon.Windows;
 using MSAvalon.Windows.Navigation;
@@ -96,8 +98,18 @@ namespace XAMLView
 			application.proxyPassword = proxyPassword;
 			_loadedSize = ClientSize;
 
-			if (application.Load(url))
-				_navigationApplication = application;
+			// Markup numbers have a decimal point, whatever the user's culture.
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+			try
+			{
+				if (application.Load(url))
+					_navigationApplication = application;
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		/// <summary>
@@ -265,8 +277,19 @@ namespace XAMLView
 			SaveFileDialog dialog = new SaveFileDialog();
 			dialog.Filter = "XAML (*.xaml)|*.xaml";
 			dialog.DefaultExt = "xaml";
-			if (dialog.ShowDialog(this) == DialogResult.OK)
+			if (dialog.ShowDialog(this) != DialogResult.OK)
+				return;
+			// Written with a decimal point, as pages are read.
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+			try
+			{
 				_navigationApplication.Save(dialog.FileName);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		/// <summary>
