@@ -27,12 +27,12 @@ namespace MSAvalon.Windows.Controls
 
         private void UpdateValue(MouseEventArgs e)
         {
-            // The position is taken relative to the screen and then corrected only by this
-            // slider's own Canvas offsets.
+            // The position is taken relative to the screen and then made relative to where the
+            // slider was last drawn, inside whatever containers hold it.
             Point p = e.GetPosition(null); // get relative point to screen
             // adjust for top, left of slider.
-            p.X -=  GetDoubleValue(Canvas.LeftProperty);
-            p.Y -=  GetDoubleValue(Canvas.TopProperty);
+            p.X -=  _bbox.X;
+            p.Y -=  _bbox.Y;
 
             double oldVal = Value;
             // Maps x across the track to 0..Maximum and then flips it. With a 100-wide slider the

@@ -37,12 +37,14 @@ namespace MSAvalon.Windows.Controls
 			System.Drawing.RectangleF r = new System.Drawing.RectangleF();
 			r.X = (float)this.GetDoubleValue(Canvas.LeftProperty);
 			r.Y = (float)this.GetDoubleValue(Canvas.TopProperty);
+			// Every row is as wide as the list, which DrawXAML makes as wide as its widest item.
+			foreach (object o in _items)
+				r.Width = System.Math.Max(r.Width, (float)((ListItem)o).Width.Value);
 
 			int i = 0;
 			foreach (object o in _items)
 			{
 				ListItem li = o as ListItem;
-				r.Width = (float)li.Width.Value;
 				r.Height = (float)li.Height.Value;
 				if (r.Contains(e.GetPosition(null).PointAsPointF()))
 				{

@@ -28,9 +28,10 @@ namespace MSAvalon.Windows.Controls
 		/// </summary>
 		private void UpdateValue(MSAvalon.Windows.Input.MouseEventArgs e)
 		{
+			// Relative to where the slider was last drawn, inside whatever containers hold it.
 			var p = e.GetPosition(null);
-			p.X -= this.GetDoubleValue(Canvas.LeftProperty);
-			p.Y -= this.GetDoubleValue(Canvas.TopProperty);
+			p.X -= this._bbox.X;
+			p.Y -= this._bbox.Y;
 
 			double oldValue = this.Value;
 			// This uses the track rectangle from the last draw. Example: track top 10 and height
