@@ -95,8 +95,6 @@ namespace MSAvalon.Windows.Media
       large:  is the arc the minor or the major? minor = false
       sweep:  Clockwise? True = clockwise*/
 
-              GraphicsPath gpArc = new GraphicsPath();
-              
               // The ArcSegment holds the radii, the rotation in degrees, the two flags and the end
               // point. The start is the current pen position.
               ArcSegment a = pSegment as ArcSegment;
@@ -129,15 +127,16 @@ namespace MSAvalon.Windows.Media
               // When the start and end of an arc are the same point there is no arc to draw.
               if (CurrentPoint.X == endArc.X && CurrentPoint.Y == endArc.Y)
               {
-                i += 7;
                 break;
               }
 
-              // This handles degenerate cases: Section B.2.5 of SVG spec
+              // This handles degenerate cases: Section B.2.5 of SVG spec. A zero radius makes the
+              // arc a straight line to its end.
               if (rx == 0.0 || ry == 0.0)
               {
-                gpArc.AddLine((float)x1, (float)y1, (float)x2, (float)y2);
-                i += 7;
+                gp.AddLine((float)x1, (float)y1, (float)x2, (float)y2);
+                CurrentPoint.X = endArc.X;
+                CurrentPoint.Y = endArc.Y;
                 break;
               }
 
@@ -173,11 +172,11 @@ namespace MSAvalon.Windows.Media
               }
 
               // Here dx and dy are reused to hold the numerator and denominator of the centre
-              // coefficient. Rounding can make the numerator slightly negative, and then Sqrt
-              // returns NaN.
+              // coefficient. Rounding can make the numerator slightly negative when the radii
+              // were just scaled to fit; that is taken as 0, the centre on the chord.
               dx = Math.Pow(rx, 2) * Math.Pow(ry, 2) - Math.Pow(rx, 2) * Math.Pow(y1p, 2) - Math.Pow(ry, 2) * Math.Pow(x1p, 2);
               dy = Math.Pow(rx, 2) * Math.Pow(y1p, 2) + Math.Pow(ry, 2) * Math.Pow(x1p, 2);
-              double coef = Math.Sqrt((dx/dy));
+              double coef = Math.Sqrt(Math.Max(0, dx/dy));
 
               // The centre lies on one side of the chord or the other. The same flag value for
               // sweep and large arc picks the other side.
@@ -300,16 +299,17 @@ namespace MSAvalon.Windows.Media
               
             case "MSAvalon.Windows.Media.QuadraticBezierSegment":
               QuadraticBezierSegment q = pSegment as QuadraticBezierSegment;
-              // These are the usual two-thirds rule for lifting a quadratic curve to a cubic. For
-              // example, a start of 0 and a control of 3 give a first cubic control of 2.
+              // These are the usual two-thirds rule for lifting a quadratic curve, control Point1
+              // and end Point2, to a cubic. For example, a start of 0 and a control of 3 give a
+              // first cubic control of 2.
               double cx1    = (CurrentPoint.X + 2 * q.Point1.X) / 3;
               double cy1    = (CurrentPoint.Y + 2 * q.Point1.Y) / 3;
-              double cx2    = (q.Point1.X + 2 * q.Point2.X) / 3;
-              double cy2    = (q.Point1.Y + 2 * q.Point2.Y) / 3;
+              double cx2    = (2 * q.Point1.X + q.Point2.X) / 3;
+              double cy2    = (2 * q.Point1.Y + q.Point2.Y) / 3;
 
-              gp.AddBezier((float)CurrentPoint.X, (float)CurrentPoint.Y, (float)cx1, (float)cy1, (float)cx2, (float)cy2, (float)q.Point1.X + (float)CurrentPoint.X, (float)q.Point2.Y + (float)CurrentPoint.Y);
-              CurrentPoint.X = q.Point1.X;
-              CurrentPoint.Y = q.Point1.Y;
+              gp.AddBezier((float)CurrentPoint.X, (float)CurrentPoint.Y, (float)cx1, (float)cy1, (float)cx2, (float)cy2, (float)q.Point2.X, (float)q.Point2.Y);
+              CurrentPoint.X = q.Point2.X;
+              CurrentPoint.Y = q.Point2.Y;
               StartPoint.X  = q.Point2.X;
               StartPoint.Y  = q.Point2.Y;
               break;
@@ -591,12 +591,12 @@ namespace MSAvalon.Windows.Media
                 
               case 'q':
                 QuadraticBezierSegment qbs = new QuadraticBezierSegment();
-                // For this command the first pair is stored as Point2 and the second as Point1.
-                // The current point moves to Point2.
-                qbs.Point2.X = (float.Parse(originalPath[i+1])) + currentPoint.X;
-                qbs.Point2.Y = (float.Parse(originalPath[i+2])) + currentPoint.Y;
-                qbs.Point1.X = (float.Parse(originalPath[i+3])) + currentPoint.X;
-                qbs.Point1.Y = (float.Parse(originalPath[i+4])) + currentPoint.Y;
+                // The first pair is the control point, Point1, and the second the end, Point2. The
+                // current point moves to the end.
+                qbs.Point1.X = (float.Parse(originalPath[i+1])) + currentPoint.X;
+                qbs.Point1.Y = (float.Parse(originalPath[i+2])) + currentPoint.Y;
+                qbs.Point2.X = (float.Parse(originalPath[i+3])) + currentPoint.X;
+                qbs.Point2.Y = (float.Parse(originalPath[i+4])) + currentPoint.Y;
                 currentPoint.X = qbs.Point2.X;
                 currentPoint.Y = qbs.Point2.Y;
                 currentSegments.Add(qbs);
@@ -640,10 +640,10 @@ namespace MSAvalon.Windows.Media
                 
               case 'Q':
                 QuadraticBezierSegment qbsQ = new QuadraticBezierSegment();
-                qbsQ.Point2.X = (float.Parse(originalPath[i+1]));
-                qbsQ.Point2.Y = (float.Parse(originalPath[i+2]));
-                qbsQ.Point1.X = (float.Parse(originalPath[i+3]));
-                qbsQ.Point1.Y = (float.Parse(originalPath[i+4]));
+                qbsQ.Point1.X = (float.Parse(originalPath[i+1]));
+                qbsQ.Point1.Y = (float.Parse(originalPath[i+2]));
+                qbsQ.Point2.X = (float.Parse(originalPath[i+3]));
+                qbsQ.Point2.Y = (float.Parse(originalPath[i+4]));
                 currentPoint.X = qbsQ.Point2.X;
                 currentPoint.Y = qbsQ.Point2.Y;
                 currentSegments.Add(qbsQ);
@@ -876,8 +876,8 @@ namespace MSAvalon.Windows.Media
                 
               case "MSAvalon.Windows.Media.QuadraticBezierSegment":
                 QuadraticBezierSegment q = pSegment as QuadraticBezierSegment;  
-                // Point1 is written before Point2, which is the reverse of the order the parser
-                // reads for Q.
+                // The control point, Point1, is written before the end, Point2, as the parser reads
+                // them for Q.
                 str = str + "Q ";
                 str = str + q.Point1.X.ToString();
                 str = str + ",";
