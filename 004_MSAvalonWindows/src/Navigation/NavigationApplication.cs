@@ -562,7 +562,8 @@ namespace MSAvalon.Windows.Navigation
                         {
                             resDictionary.Add(attrib.Value, stl);
                         }
-                        else
+                        // A style without a name is keyed by its type, once a child element gave it.
+                        else if (stl.TargetType != null)
                         {
                             resDictionary.Add(stl.TargetType, stl);
                         }
@@ -961,11 +962,14 @@ namespace MSAvalon.Windows.Navigation
 
 			//set the app's root directory
 			NORROTO.MiscWeb.BaseURI = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
-            System.Windows.Forms.MessageBox.Show(NORROTO.MiscWeb.BaseURI);
+            Trace.WriteLine(NORROTO.MiscWeb.BaseURI);
             xeddoc.LoadXml(rawXML);
 
             RawXml = xeddoc.OuterXml;
             CreateFrameworkElementObjects(MainWindow, xeddoc.DocumentElement);
+
+            // The animations of the page count their time from now, as in Load.
+            MSAvalon.Windows.Media.Animation.Time.CurrentGlobalTime = new MSAvalon.Windows.Media.Animation.Time(Environment.TickCount);
 
             MainWindow.Timeline = new MSAvalon.Windows.Media.Animation.Timeline();
             MainWindow.Timeline.Begin = new MSAvalon.Windows.Media.Animation.TimeSyncValue(MSAvalon.Windows.Media.Animation.Time.CurrentGlobalTime);

@@ -63,6 +63,9 @@ namespace MSAvalon.Windows.Shapes
 
 		internal override bool DrawXAML(Graphics g)
 		{
+			// A path without Data has nothing to draw.
+			if(this.Data == null)
+				return true;
 			System.Drawing.Brush brush = GetFillBrush();
 			
 			if(brush != null)
