@@ -281,13 +281,16 @@ namespace MSAvalon.Windows
 						}
 
 
-						// Sorts positions and moves colors with them. Colors are then reversed
-						// because a PathGradientBrush blend runs from the edge inward, while
-						// markup offsets run from the center out.
+						// Sorts positions and moves colors with them. Both are then reversed, the
+						// positions measured from the edge, because a PathGradientBrush blend
+						// runs from the edge inward, while markup offsets run from the center out.
 						Array.Sort(positions,colors,0,rgb.GradientStops.Count);
 						ColorBlend cb=new ColorBlend();
 
 						Array.Reverse(colors);
+						Array.Reverse(positions);
+						for(int i=0;i<positions.Length;i++)
+							positions[i]=1-positions[i];
 
 						cb.Colors=colors;
 						cb.Positions=positions;

@@ -479,7 +479,8 @@ namespace CSS2Xsl
 
                 XmlElement xslAttribute = _xslDocument.CreateElement("xsl", "attribute", xsl);
                 nameAttrib = _xslDocument.CreateAttribute("xsl", "name", "");
-                nameAttrib.Value = parts[0];
+                // "fill : red" names the attribute "fill" too.
+                nameAttrib.Value = parts[0].Trim();
                 // The declaration value becomes literal text of the attribute and is not evaluated
                 // as an XPath expression.
                 xslAttribute.InnerText = parts[1].Trim();

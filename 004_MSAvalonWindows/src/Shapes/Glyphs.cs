@@ -160,7 +160,8 @@ public override void Reset()
 
      AddStringAttribute(UnicodeStringProperty, thisElement, "UnicodeString");
      Object obj=GetValue(FontUriProperty);
-     if (obj!=null){AddAttribute(FontUriProperty, thisElement, "FontUri", ((Uri)obj).AbsolutePath);}
+     // The file name alone, as the markup names it: loading looks for it in the fonts folder.
+     if (obj!=null){AddAttribute(FontUriProperty, thisElement, "FontUri", System.IO.Path.GetFileName(((Uri)obj).LocalPath));}
      obj=GetValue(FontRenderingEmSizeProperty);
      if (obj!=null){AddAttribute(FontRenderingEmSizeProperty, thisElement, "FontRenderingEmSize", ((FontSize)obj).Pixels);}
     }

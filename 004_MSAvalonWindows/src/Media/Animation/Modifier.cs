@@ -52,6 +52,13 @@ namespace MSAvalon.Windows.Media.Animation
 			// follows at once: the Begin offset delays only the first.
 			if(_progress > 1)
 			{
+				// A RepeatCount ends the animation at the end of its last cycle, where it stays;
+				// with AutoReverse a cycle runs forward and back.
+				if(_repeatCount > 0 && _currentRepeat + 1 >= _repeatCount * (AutoReverse ? 2 : 1))
+				{
+					_progress = (AutoReverse && _isReversed) ? 0 : 1;
+					return OnGetValue(baseValue);
+				}
 				_currentRepeat += 1;
 				if(AutoReverse)
 					_isReversed = !_isReversed;
