@@ -93,6 +93,9 @@ namespace Tests
 			Assert.Equal(Color.Sienna.ToArgb(), drawn.GetPixel(535, 255).ToArgb());   // scaled, then moved
 			Assert.Equal(Color.Gold.ToArgb(), drawn.GetPixel(622, 118).ToArgb());     // Border as large as its Line
 			Assert.Equal(Color.White.ToArgb(), drawn.GetPixel(670, 140).ToArgb());
+			Assert.Equal(Color.Indigo.ToArgb(), drawn.GetPixel(505, 280).ToArgb());   // the figure after a zero-radius arc
+			Assert.Equal(Color.DarkBlue.ToArgb(), drawn.GetPixel(580, 270).ToArgb()); // Q, then relative lines from its end
+			Assert.True(drawn.GetPixel(674, 250).G < 100);                            // red 0.3 out from the centre
 		}
 	
 		/// <summary>
@@ -142,7 +145,16 @@ namespace Tests
 			Assert.True(((MSAvalon.Windows.Controls.CheckBox) page.FindResource("check")).Checked);
 
 			Click(view, 155, 94);
-			Assert.Equal(2, ((MSAvalon.Windows.Controls.ListBox) page.FindResource("list")).SelectedIndex);
+			MSAvalon.Windows.Controls.ListBox list = (MSAvalon.Windows.Controls.ListBox) page.FindResource("list");
+			Assert.Equal(2, list.SelectedIndex);
+			// Pear's row is as wide as Apple's.
+			MSAvalon.Windows.Controls.ListItem apple = (MSAvalon.Windows.Controls.ListItem) list.Items[0];
+			Click(view, 150 + (int) apple.Width.Value - 1, 60 + (int) (apple.Height.Value * 1.5));
+			Assert.Equal(1, list.SelectedIndex);
+
+			// A slider in a Canvas at (250, 230), 10 in from its left: the middle of its track.
+			Click(view, 310, 245);
+			Assert.Equal(50, ((MSAvalon.Windows.Controls.HorizontalSlider) page.FindResource("nested")).Value);
 
 			Click(view, 50, 180);
 			System.Windows.Forms.TextBox keys = (System.Windows.Forms.TextBox) view.Controls[0];
@@ -162,6 +174,7 @@ namespace Tests
 			view.Render();
 			Assert.Equal(Color.Orange.ToArgb(), drawn.GetPixel(250, 40).ToArgb());  // LengthAnimation
 			Assert.Equal(Color.White.ToArgb(), drawn.GetPixel(290, 250).ToArgb());  // Begin="1": just started
+			Assert.Equal(Color.Navy.ToArgb(), drawn.GetPixel(300, 120).ToArgb());   // RepeatCount="1": stays at its end
 			Assert.True(drawn.GetPixel(50, 40).B > start.B + 50);                    // ColorAnimation
 		}
 	
