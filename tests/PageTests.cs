@@ -255,6 +255,21 @@ namespace Tests
 		}
 	
 		[Fact]
+		public void AFetchedFileIsTheOneAtTheAddress()
+		{
+			// Two addresses whose files have the same name, fetched one after the other.
+			MethodInfo cache = typeof(XAMLViewControl).Assembly.GetType("NORROTO.MiscWeb").GetMethod("CacheURL", BindingFlags.NonPublic | BindingFlags.Static);
+			foreach (string page in new string[] {"second.xaml", "link.xaml"})
+			{
+				string folder = Path.Combine(Path.GetTempPath(), "site-" + page);
+				Directory.CreateDirectory(folder);
+				File.Copy(PagePath(page), Path.Combine(folder, "page.xaml"), true);
+				string fetched = (string) cache.Invoke(null, new object[] {new Uri(Path.Combine(folder, "page.xaml")).AbsoluteUri, "", "", ""});
+				Assert.Equal(File.ReadAllText(PagePath(page)), File.ReadAllText(fetched));
+			}
+		}
+
+		[Fact]
 		public void SvgSavedAsXamlDrawsTheSame()
 		{
 			XAMLViewControl view = new XAMLViewControl();

@@ -29,8 +29,8 @@ namespace NORROTO
 			uri = Path.GetFullPath(tempPath + Path.GetFileName(uri.Substring(i+1)));
 			if (!uri.StartsWith(tempPath, StringComparison.OrdinalIgnoreCase))
 				throw new ArgumentException("The file name of the address does not denote a file in the temporary folder.");
-			if (File.Exists(uri))
-				return uri;
+			// Each call downloads anew: a file left by another address of the same name, or by a
+			// download that broke off, is written over.
 			WebResponse myResponse = (WebResponse)myRequest.GetResponse();
 			Stream stream = myResponse.GetResponseStream();
 			FileStream fstream = new FileStream(uri,FileMode.Create);
