@@ -27,12 +27,12 @@ namespace MSAvalon.Windows.Controls
 
         private void UpdateValue(MouseEventArgs e)
         {
-            // The position is taken relative to the screen and then made relative to where the
-            // slider was last drawn, inside whatever containers hold it.
+            // The position is taken relative to the screen and then made relative to where, and
+            // how large, the slider was last drawn, inside whatever containers hold it.
             Point p = e.GetPosition(null); // get relative point to screen
             // adjust for top, left of slider.
-            p.X -=  _bbox.X;
-            p.Y -=  _bbox.Y;
+            p.X = (p.X - _bbox.X) * Width.Value / _bbox.Width;
+            p.Y = (p.Y - _bbox.Y) * Height.Value / _bbox.Height;
 
             double oldVal = Value;
             // Maps x across the track to 0..Maximum and then flips it. With a 100-wide slider the

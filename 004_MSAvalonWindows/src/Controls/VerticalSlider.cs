@@ -28,10 +28,11 @@ namespace MSAvalon.Windows.Controls
 		/// </summary>
 		private void UpdateValue(MSAvalon.Windows.Input.MouseEventArgs e)
 		{
-			// Relative to where the slider was last drawn, inside whatever containers hold it.
+			// Relative to where, and how large, the slider was last drawn, inside whatever
+			// containers hold it.
 			var p = e.GetPosition(null);
-			p.X -= this._bbox.X;
-			p.Y -= this._bbox.Y;
+			p.X = (p.X - this._bbox.X) * this.Width.Value / this._bbox.Width;
+			p.Y = (p.Y - this._bbox.Y) * this.Height.Value / this._bbox.Height;
 
 			double oldValue = this.Value;
 			// This uses the track rectangle from the last draw. Example: track top 10 and height
