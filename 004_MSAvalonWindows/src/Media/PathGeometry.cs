@@ -271,8 +271,11 @@ namespace MSAvalon.Windows.Media
               PointF[] priv_Points = p.Points.PointCollectionAsPointF();
               
               // AddBeziers needs 3n+1 points, and the first point must be the current pen
-              // position. The point list is passed as it stands, without CurrentPoint in front.
-              gp.AddBeziers(priv_Points);
+              // position, which is put in front of the segment's 3n points.
+              PointF[] fromPen = new PointF[priv_Points.Length + 1];
+              fromPen[0] = CurrentPoint.PointAsPointF();
+              priv_Points.CopyTo(fromPen, 1);
+              gp.AddBeziers(fromPen);
               
               // An empty point list makes this index equal to -1, and reading it throws.
               CurrentPoint.X = priv_Points[priv_Points.Length - 1].X;
@@ -292,7 +295,16 @@ namespace MSAvalon.Windows.Media
               PolyQuadraticBezierSegment o = pSegment as PolyQuadraticBezierSegment;
               PointF[] p2 = o.Points.PointCollectionAsPointF();
               
-              gp.AddBeziers(p2);
+              // Each pair, control then end, is lifted to a cubic by the two-thirds rule, as for a
+              // QuadraticBezierSegment.
+              for (int n = 0; n + 1 < p2.Length; n += 2)
+              {
+                PointF from = n == 0 ? CurrentPoint.PointAsPointF() : p2[n - 1];
+                gp.AddBezier(from,
+                  new PointF((from.X + 2 * p2[n].X) / 3, (from.Y + 2 * p2[n].Y) / 3),
+                  new PointF((2 * p2[n].X + p2[n + 1].X) / 3, (2 * p2[n].Y + p2[n + 1].Y) / 3),
+                  p2[n + 1]);
+              }
               CurrentPoint.X = p2[p2.Length - 1].X;
               CurrentPoint.Y = p2[p2.Length - 1].Y;
               break;
@@ -370,6 +382,10 @@ namespace MSAvalon.Windows.Media
       Figures.Clear();
       
       Point currentPoint = new Point();
+      // The second control point of a C or S, and the control point of a Q or T, just read: a
+      // smooth S or T that follows reflects it about the current point.
+      Point cubicControl = null;
+      Point quadControl = null;
       // Strings are immutable and the result is thrown away, so this line has no effect. Stray
       // characters are skipped by the tokenizer anyway.
       pData.Trim();
@@ -513,6 +529,10 @@ namespace MSAvalon.Windows.Media
           }
           else
           {
+            Point lastCubicControl = cubicControl;
+            Point lastQuadControl = quadControl;
+            cubicControl = null;
+            quadControl = null;
             switch (thisCommand)
             {
               // A close also opens a new figure if more tokens follow. This lets a later relative
@@ -599,6 +619,7 @@ namespace MSAvalon.Windows.Media
                 qbs.Point2.Y = (float.Parse(originalPath[i+4])) + currentPoint.Y;
                 currentPoint.X = qbs.Point2.X;
                 currentPoint.Y = qbs.Point2.Y;
+                quadControl = qbs.Point1;
                 currentSegments.Add(qbs);
                 break;
                 
@@ -622,6 +643,7 @@ namespace MSAvalon.Windows.Media
                 bsC.Point3.Y = (float.Parse(originalPath[i+6]));
                 currentPoint.X = bsC.Point3.X;
                 currentPoint.Y = bsC.Point3.Y;
+                cubicControl = bsC.Point2;
                 currentSegments.Add(bsC);
                 break;
                 
@@ -635,6 +657,7 @@ namespace MSAvalon.Windows.Media
                 bsc.Point3.Y = (float.Parse(originalPath[i+6])) + currentPoint.Y;
                 currentPoint.X = bsc.Point3.X;
                 currentPoint.Y = bsc.Point3.Y;
+                cubicControl = bsc.Point2;
                 currentSegments.Add(bsc);
                 break;
                 
@@ -646,6 +669,7 @@ namespace MSAvalon.Windows.Media
                 qbsQ.Point2.Y = (float.Parse(originalPath[i+4]));
                 currentPoint.X = qbsQ.Point2.X;
                 currentPoint.Y = qbsQ.Point2.Y;
+                quadControl = qbsQ.Point1;
                 currentSegments.Add(qbsQ);
                 break;
                 
@@ -679,14 +703,15 @@ namespace MSAvalon.Windows.Media
                 arcSegment.Point.Y = (float.Parse(originalPath[i+7]));
                 
                 currentSegments.Add(arcSegment);
+                currentPoint.X = arcSegment.Point.X;
+                currentPoint.Y = arcSegment.Point.Y;
                 }
                 break;
                 
               case 'a':
               {
                 ArcSegment arcSegment = new ArcSegment();
-                // The arc values are not offset by the current point here, so a relative arc is
-                // stored with absolute coordinates.
+                // Only the end point is relative to the current point.
                 arcSegment.RadiusX = (float.Parse(originalPath[i+1]));
                 arcSegment.RadiusY = (float.Parse(originalPath[i+2]));
                 arcSegment.XRotation = (float.Parse(originalPath[i+3]));
@@ -706,9 +731,11 @@ namespace MSAvalon.Windows.Media
                 {
                   arcSegment.SweepFlag = true;
                 }
-                arcSegment.Point.X = (float.Parse(originalPath[i+6]));
-                arcSegment.Point.Y = (float.Parse(originalPath[i+7]));
+                arcSegment.Point.X = (float.Parse(originalPath[i+6])) + currentPoint.X;
+                arcSegment.Point.Y = (float.Parse(originalPath[i+7])) + currentPoint.Y;
                 currentSegments.Add(arcSegment);
+                currentPoint.X = arcSegment.Point.X;
+                currentPoint.Y = arcSegment.Point.Y;
                 }
                 break;
                 
@@ -742,17 +769,42 @@ namespace MSAvalon.Windows.Media
                 currentPoint.Y = pLineV.Point.Y;
                 break;
                 
+              case 'S':
               case 's':
-                LineSegment pLineS = new LineSegment();
+              {
+                // A cubic curve whose first control point is the reflection of the last C or S
+                // control point about the current point, or the current point itself.
+                BezierSegment bsS = new BezierSegment();
+                double offsetX = thisCommand == 's' ? currentPoint.X : 0;
+                double offsetY = thisCommand == 's' ? currentPoint.Y : 0;
+                bsS.Point1.X = lastCubicControl != null ? 2 * currentPoint.X - lastCubicControl.X : currentPoint.X;
+                bsS.Point1.Y = lastCubicControl != null ? 2 * currentPoint.Y - lastCubicControl.Y : currentPoint.Y;
+                bsS.Point2.X = (float.Parse(originalPath[i+1])) + offsetX;
+                bsS.Point2.Y = (float.Parse(originalPath[i+2])) + offsetY;
+                bsS.Point3.X = (float.Parse(originalPath[i+3])) + offsetX;
+                bsS.Point3.Y = (float.Parse(originalPath[i+4])) + offsetY;
+                currentPoint.X = bsS.Point3.X;
+                currentPoint.Y = bsS.Point3.Y;
+                cubicControl = bsS.Point2;
+                currentSegments.Add(bsS);
+              }
+                break;
                 
-                pLineS.Point.X = (float.Parse(originalPath[i+1]));
-                pLineS.Point.Y = (float.Parse(originalPath[i+2]));
-                pLineS.Point.X += currentPoint.X;
-                pLineS.Point.Y += currentPoint.Y;
-                currentSegments.Add(pLineS);
-                        
-                currentPoint.X = pLineS.Point.X;
-                currentPoint.Y = pLineS.Point.Y;
+              case 'T':
+              case 't':
+              {
+                // A quadratic curve whose control point is the reflection of the last Q or T
+                // control point about the current point, or the current point itself.
+                QuadraticBezierSegment qbsT = new QuadraticBezierSegment();
+                qbsT.Point1.X = lastQuadControl != null ? 2 * currentPoint.X - lastQuadControl.X : currentPoint.X;
+                qbsT.Point1.Y = lastQuadControl != null ? 2 * currentPoint.Y - lastQuadControl.Y : currentPoint.Y;
+                qbsT.Point2.X = (float.Parse(originalPath[i+1])) + (thisCommand == 't' ? currentPoint.X : 0);
+                qbsT.Point2.Y = (float.Parse(originalPath[i+2])) + (thisCommand == 't' ? currentPoint.Y : 0);
+                currentPoint.X = qbsT.Point2.X;
+                currentPoint.Y = qbsT.Point2.Y;
+                quadControl = qbsT.Point1;
+                currentSegments.Add(qbsT);
+              }
                 break;
                 
               default:
@@ -763,7 +815,7 @@ namespace MSAvalon.Windows.Media
           // When more numbers follow a full set of parameters, the command letter is written into
           // the last parameter slot and i is moved back to it. The same command is then applied
           // again to the next set. For example, "L 1 2 3 4" is read as two lines.
-          if (i + Parameters + 1 < originalPath.Count && !Char.IsLetter(originalPath[i + Parameters + 1], 0))
+          if (Parameters > 0 && i + Parameters + 1 < originalPath.Count && !Char.IsLetter(originalPath[i + Parameters + 1], 0))
           {
             originalPath[i + Parameters] = thisCommand.ToString();
             i = i + Parameters - 1;
@@ -834,13 +886,14 @@ namespace MSAvalon.Windows.Media
                 str = str + " ";
                 str = str + a.XRotation.ToString();
                 str = str + " ";
-                // The booleans are written as True or False, and the parser above reads flags with
-                // int.Parse.
-                str = str + a.LargeArc.ToString();
+                // The flags are written as 1 or 0, as the parser above reads them with int.Parse.
+                str = str + (a.LargeArc ? "1" : "0");
                 str = str + " ";
-                str = str + a.SweepFlag.ToString();
+                str = str + (a.SweepFlag ? "1" : "0");
                 str = str + " ";
-                str = str + a.Point.ToString();
+                str = str + a.Point.X.ToString();
+                str = str + ",";
+                str = str + a.Point.Y.ToString();
                 str = str + " ";
                 break;
                 
