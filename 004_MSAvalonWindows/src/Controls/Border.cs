@@ -134,6 +134,8 @@ namespace MSAvalon.Windows.Controls
                 while (enu.MoveNext())
                 {
                     FrameworkElement fe = enu.Current as FrameworkElement;
+                    if (fe == null)
+                        continue;
 
                     Size availableSize = new Size(this._bbox.Width, this._bbox.Height);
                     fe.Measure(availableSize);
@@ -166,7 +168,9 @@ namespace MSAvalon.Windows.Controls
             while (enu.MoveNext())
             {
                 FrameworkElement fe = enu.Current as FrameworkElement;
-                fe.Reset();
+                // AddChild takes any object; only elements are reset, measured and drawn.
+                if (fe != null)
+                    fe.Reset();
             }
         }
 
@@ -189,6 +193,8 @@ namespace MSAvalon.Windows.Controls
                 childSize.Height = availableSize.Height;
                 childSize.Width = availableSize.Width;
                 FrameworkElement fe = enu.Current as FrameworkElement;
+                if (fe == null)
+                    continue;
 
                 fe.Measure(childSize);
                 if (childSize.Width > width)

@@ -69,6 +69,9 @@ namespace MSAvalon.Windows.Controls
 		/// </summary>
 		internal override bool DrawXAML(System.Drawing.Graphics g)
 		{
+			// Nothing is drawn, and nothing can be clicked, while hidden.
+			if (this.Visibility != Visibility.Visible)
+				return true;
 			System.Drawing.Brush Brush = this.GetBrush(this.Background);
 			System.Drawing.Pen BorderPen = new System.Drawing.Pen(this.GetBrush(this.BorderBrush), 0.25f);
 

@@ -58,7 +58,7 @@ namespace MSAvalon.Windows.Navigation
         public System.Uri StartupUri
         {
             get { return _startupUri; }
-            set { _startupUri = value; Load(_startupUri.AbsolutePath); }
+            set { _startupUri = value; Load(_startupUri.AbsoluteUri); }
         }
 
         /// <summary>
@@ -354,6 +354,9 @@ namespace MSAvalon.Windows.Navigation
                         //this should help...
                         foreach (System.Xml.XmlNode childNode in currentNode.ChildNodes)
                         {
+                            // A comment or text in the group has no attributes to take.
+                            if (childNode.NodeType != System.Xml.XmlNodeType.Element)
+                                continue;
                             foreach (System.Xml.XmlAttribute attrib in currentNode.Attributes)
                             {
                                 if (attrib.Name != "id" && attrib.Name != "transform")
@@ -1147,11 +1150,10 @@ namespace MSAvalon.Windows.Navigation
 						{
 							filename = NORROTO.MiscWeb.CacheURL(filename, _proxyUrl, _proxyUserName, _proxyPassword);
 						}
+						// Read whole, line ends and all, so a tag split over lines keeps its blanks.
 						using (StreamReader fileBuffer = File.OpenText(filename))
 						{
-							string line; 
-							while ((line = fileBuffer.ReadLine()) != null)
-								entireFile += line;
+							entireFile = fileBuffer.ReadToEnd();
 						}
 						if (exceptMesg.IndexOf("\"xml\"") == -1)
 						{
