@@ -72,7 +72,7 @@ namespace Tests
 			// Read where a comma is the decimal separator.
 			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
 			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-			Bitmap drawn = Render(new XAMLViewControl(), "drawing.xaml", 700, 300);
+			Bitmap drawn = Render(new XAMLViewControl(), "drawing.xaml", 700, 400);
 			Thread.CurrentThread.CurrentCulture = culture;
 
 			Assert.Equal(Color.Purple.ToArgb(), drawn.GetPixel(340, 37).ToArgb());    // Polygon
@@ -96,6 +96,10 @@ namespace Tests
 			Assert.Equal(Color.Indigo.ToArgb(), drawn.GetPixel(505, 280).ToArgb());   // the figure after a zero-radius arc
 			Assert.Equal(Color.DarkBlue.ToArgb(), drawn.GetPixel(580, 270).ToArgb()); // Q, then relative lines from its end
 			Assert.True(drawn.GetPixel(674, 250).G < 100);                            // red 0.3 out from the centre
+			Assert.Equal(Color.Teal.ToArgb(), drawn.GetPixel(150, 340).ToArgb());     // S
+			Assert.Equal(Color.Teal.ToArgb(), drawn.GetPixel(257, 345).ToArgb());     // T after Q
+			Assert.Equal(Color.Crimson.ToArgb(), drawn.GetPixel(320, 345).ToArgb());  // PolyBezierSegment from the pen
+			Assert.Equal(Color.Crimson.ToArgb(), drawn.GetPixel(370, 350).ToArgb());  // PolyQuadraticBezierSegment
 		}
 	
 		/// <summary>
@@ -209,6 +213,10 @@ namespace Tests
 		{
 			XAMLViewControl view = new XAMLViewControl();
 			Render(view, "link.xaml");
+			// The page's code hides the second link.
+			((MSAvalon.Windows.UIElement) view.NavigationApplication.FindResource("hidden")).Visibility = MSAvalon.Windows.Visibility.Hidden;
+			view.Render();
+			Assert.False(Shows((Bitmap) Buffer(view), new Rectangle(10, 60, 150, 30), Color.Black));
 			string changing = null, changed = null;
 			view.SRCChanging += delegate(string url, ref bool cancel) { changing = url; };
 			view.SRCChanged += delegate(string url) { changed = url; };
@@ -235,6 +243,7 @@ namespace Tests
 			Assert.Equal(Color.Red.ToArgb(), drawn.GetPixel(60, 40).ToArgb());     // .warm
 			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(200, 60).ToArgb());   // circle
 			Assert.Equal(Color.Green.ToArgb(), drawn.GetPixel(40, 140).ToArgb());  // fill of g
+			Assert.Equal(Color.Purple.ToArgb(), drawn.GetPixel(340, 220).ToArgb()); // relative arc, then lines from its end
 		}
 
 		[Fact]
@@ -252,6 +261,9 @@ namespace Tests
 			drawn = Render(new XAMLViewControl(), "viewbox.svg");
 			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(150, 250).ToArgb());
 			Assert.Equal(Color.Red.ToArgb(), drawn.GetPixel(250, 250).ToArgb());
+
+			// Without its xlink namespace, with a tag over two lines and a comment in a group.
+			Assert.Equal(Color.Red.ToArgb(), Render(new XAMLViewControl(), "noxlink.svg").GetPixel(50, 50).ToArgb());
 		}
 	
 		[Fact]
@@ -285,6 +297,7 @@ namespace Tests
 			Assert.Equal(Color.Red.ToArgb(), drawn.GetPixel(60, 40).ToArgb());
 			Assert.Equal(Color.Blue.ToArgb(), drawn.GetPixel(200, 60).ToArgb());
 			Assert.Equal(Color.Green.ToArgb(), drawn.GetPixel(40, 140).ToArgb());
+			Assert.Equal(Color.Purple.ToArgb(), drawn.GetPixel(340, 220).ToArgb());
 		}
 	
 		[Fact]
