@@ -42,9 +42,9 @@ namespace MSAvalon.Windows.Controls
 
         internal override bool DrawXAML(Graphics g)
         {
-            // Any Visibility other than 0 skips drawing, and so the hit-test area is not updated
+            // Any Visibility but Visible skips drawing, and so the hit-test area is not updated
             // either.
-            if ((int)this.Visibility != 0) return true;
+            if (this.Visibility != Visibility.Visible) return true;
             if (this.Background == null) return true;
             System.Drawing.Brush b = GetBrush(Background);
 
@@ -57,20 +57,20 @@ namespace MSAvalon.Windows.Controls
             
             UpdateHitTestValues(newRect,g);
 
-            // _pressed2 marks a press already drawn once. The first pressed frame insets the face
+            // _pressDrawn marks a press already drawn once. The first pressed frame insets the face
             // by 1 and later frames inset it by 2; releasing clears the mark.
-            if (_pressed && !_pressed2)
+            if (_pressed && !_pressDrawn)
             {
                 newRect = RectangleF.Inflate(newRect, -1, -1);
-                _pressed2 = true;
+                _pressDrawn = true;
             }
-            else if (_pressed && _pressed2)
+            else if (_pressed && _pressDrawn)
             {
                 newRect = RectangleF.Inflate(newRect, -2, -2);
             }
             else
             {
-                _pressed2 = false;
+                _pressDrawn = false;
             }
 
             // Corner radius is a tenth of the height, so a 25-high button gets 2.5 corners.

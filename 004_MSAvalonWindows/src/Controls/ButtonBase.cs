@@ -16,7 +16,7 @@ namespace MSAvalon.Windows.Controls
     public class ButtonBase : ContentControl
     {
         protected bool _pressed = false;
-        protected bool _pressed2 = false;
+        protected bool _pressDrawn = false;
 
         public ButtonBase()
         {

@@ -253,18 +253,18 @@ namespace MSAvalon.Windows.Controls
 				FrameworkElement lc = children.Current as FrameworkElement;
 
 				Size size = new Size(this._bbox.Width, this._bbox.Height);
-				double top = lc.GetDoubleValue(Canvas.LeftProperty);
-				double left = lc.GetDoubleValue(Canvas.TopProperty);
-				System.Drawing.Drawing2D.GraphicsState gs2 = g.Save();
+				double left = lc.GetDoubleValue(Canvas.LeftProperty);
+				double top = lc.GetDoubleValue(Canvas.TopProperty);
+				System.Drawing.Drawing2D.GraphicsState childState = g.Save();
 				System.Drawing.Drawing2D.Matrix m = g.Transform;
 				// Each child is shifted by its own canvas position on top of the decorator's
 				// transform.
-				m.Multiply(new System.Drawing.Drawing2D.Matrix(1, 0, 0, 1, (float)top, (float)left));
+				m.Multiply(new System.Drawing.Drawing2D.Matrix(1, 0, 0, 1, (float)left, (float)top));
 				g.Transform = m;
 				lc.Measure(size);
 				lc.Arrange(size);
 				lc.DrawXAML(g);
-				g.Restore(gs2);
+				g.Restore(childState);
 
 			}
 

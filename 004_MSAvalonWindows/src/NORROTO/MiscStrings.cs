@@ -25,9 +25,7 @@ namespace NORROTO
 			temp = temp.Replace('\r',' ');
 			temp = temp.Replace('\n',' ');
 
-			string temp1 = temp;
-
-			string[] parts = temp1.Split(' ');
+			string[] parts = temp.Split(' ');
 			StringCollection strings = new System.Collections.Specialized.StringCollection();
 			foreach (string str in parts)
 			{
@@ -39,39 +37,39 @@ namespace NORROTO
 		// Encrypting a string with a key
 		public static string EncryptString(string str, string key)
 		{
-			byte[] buffer1 = Encoding.UTF8.GetBytes(str); 
-			DESCryptoServiceProvider provider1 = new DESCryptoServiceProvider(); 
-			byte[] bytes = Encoding.UTF8.GetBytes(key); 
-			provider1.Key = ResizeBytesArray(bytes, provider1.Key.Length); 
-			provider1.IV = ResizeBytesArray(bytes, provider1.IV.Length); 
+			byte[] plainBytes = Encoding.UTF8.GetBytes(str); 
+			DESCryptoServiceProvider provider = new DESCryptoServiceProvider(); 
+			byte[] keyBytes = Encoding.UTF8.GetBytes(key); 
+			provider.Key = ResizeBytesArray(keyBytes, provider.Key.Length); 
+			provider.IV = ResizeBytesArray(keyBytes, provider.IV.Length); 
 			MemoryStream dataStream = new MemoryStream(); 
 			
-			ICryptoTransform encryptor = provider1.CreateEncryptor(); 
+			ICryptoTransform encryptor = provider.CreateEncryptor(); 
 			CryptoStream cryptoStream = new CryptoStream(dataStream, encryptor, CryptoStreamMode.Write); 
-			cryptoStream.Write(buffer1, 0, buffer1.Length); 
+			cryptoStream.Write(plainBytes, 0, plainBytes.Length); 
 			cryptoStream.FlushFinalBlock(); 
-			byte[] buffer2 = dataStream.ToArray(); 
+			byte[] cipherBytes = dataStream.ToArray(); 
 			cryptoStream.Close(); 
 			dataStream.Close(); 
-			return Convert.ToBase64String(buffer2); 
+			return Convert.ToBase64String(cipherBytes); 
 		}
 		// Decrypting strings by a key
 		public static string DecryptString(string str, string key)
 		{
-			DESCryptoServiceProvider provider1 = new DESCryptoServiceProvider(); 
-			byte[] bytes = Encoding.UTF8.GetBytes(key); 
-			provider1.Key = ResizeBytesArray(bytes, provider1.Key.Length); 
-			provider1.IV = ResizeBytesArray(bytes, provider1.IV.Length); 
-			byte[] buffer3 = Convert.FromBase64String(str); 
-			MemoryStream dataStream = new MemoryStream(buffer3); 
-			ICryptoTransform decryptor = provider1.CreateDecryptor(); 
+			DESCryptoServiceProvider provider = new DESCryptoServiceProvider(); 
+			byte[] keyBytes = Encoding.UTF8.GetBytes(key); 
+			provider.Key = ResizeBytesArray(keyBytes, provider.Key.Length); 
+			provider.IV = ResizeBytesArray(keyBytes, provider.IV.Length); 
+			byte[] cipherBytes = Convert.FromBase64String(str); 
+			MemoryStream dataStream = new MemoryStream(cipherBytes); 
+			ICryptoTransform decryptor = provider.CreateDecryptor(); 
 			CryptoStream cryptoStream = new CryptoStream(dataStream, decryptor, CryptoStreamMode.Read); 
-			StreamReader reader1 = new StreamReader(cryptoStream, Encoding.UTF8); 
-			string text1 = reader1.ReadToEnd(); 
-			reader1.Close(); 
+			StreamReader reader = new StreamReader(cryptoStream, Encoding.UTF8); 
+			string plainText = reader.ReadToEnd(); 
+			reader.Close(); 
 			cryptoStream.Close(); 
 			dataStream.Close(); 
-			return text1;
+			return plainText;
 	 }
 	}
 }

@@ -74,7 +74,7 @@ namespace MSAvalon.Windows.Navigation
                     MainWindow.DrawXAML(g);
                 }
             }
-            catch (Exception exp) { exp = exp; }
+            catch (Exception) { }
             return true;
         }
 
@@ -204,14 +204,14 @@ namespace MSAvalon.Windows.Navigation
                                 }
                             }
                         }
-                        XmlAttribute attrib2 = currentNode.Attributes["viewBox"];
-                        if (attrib2 != null)
+                        XmlAttribute viewBoxAttrib = currentNode.Attributes["viewBox"];
+                        if (viewBoxAttrib != null)
                         {
                             Window win = ParentElement as Window;
                             if (win != null)
                                 win.Children.Add(element);
                             ParentElement = element;
-                            System.Collections.Specialized.StringCollection strC = NORROTO.MiscStrings.StringListFromString(attrib2.Value);
+                            System.Collections.Specialized.StringCollection strC = NORROTO.MiscStrings.StringListFromString(viewBoxAttrib.Value);
                             if (strC.Count == 4)
                             {
                                 //SVG graphic has a fixed size so we use Transforms to calculate
@@ -361,8 +361,8 @@ namespace MSAvalon.Windows.Navigation
                             {
                                 if (attrib.Name != "id" && attrib.Name != "transform")
                                 {
-                                    System.Xml.XmlAttribute attrib2 = childNode.Attributes[attrib.Name];
-                                    if (attrib2 == null)
+                                    System.Xml.XmlAttribute childAttrib = childNode.Attributes[attrib.Name];
+                                    if (childAttrib == null)
                                         childNode.Attributes.Append((System.Xml.XmlAttribute)attrib.Clone());
                                 }
                             }
@@ -398,17 +398,17 @@ namespace MSAvalon.Windows.Navigation
             if (element != null)
             {
                 // Look for the CodeBehind attributes
-                System.Xml.XmlAttribute attrib7 = currentNode.Attributes["def:CodeBehind"];
-                if (attrib7 != null)
+                System.Xml.XmlAttribute codeBehindAttrib = currentNode.Attributes["def:CodeBehind"];
+                if (codeBehindAttrib != null)
                 {
-                    System.Uri cbUri = NORROTO.MiscWeb.URIFromString(attrib7.Value);
+                    System.Uri cbUri = NORROTO.MiscWeb.URIFromString(codeBehindAttrib.Value);
                     // Only a file in the page's own folder, or below it, is taken as its code.
                     if (cbUri.IsFile && System.IO.Path.GetFullPath(cbUri.LocalPath).StartsWith(System.IO.Path.GetFullPath(NORROTO.MiscWeb.BaseURI) + System.IO.Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
                         _codeBehindFile = cbUri.LocalPath;
                 }
-                attrib7 = currentNode.Attributes["def:Class"];
-                if (attrib7 != null)
-                    _codeBehindClass = attrib7.Value;
+                codeBehindAttrib = currentNode.Attributes["def:Class"];
+                if (codeBehindAttrib != null)
+                    _codeBehindClass = codeBehindAttrib.Value;
 
 
                 MSAvalon.Windows.Serialization.IAddChild iparent = ParentElement as MSAvalon.Windows.Serialization.IAddChild;
@@ -503,18 +503,18 @@ namespace MSAvalon.Windows.Navigation
                         }
                     }
                     MSAvalon.Windows.Documents.Cell cell;
-                    foreach (XmlNode node2 in node)
+                    foreach (XmlNode cellNode in node)
                     {
-                        if (node2.NodeType == XmlNodeType.Element)
+                        if (cellNode.NodeType == XmlNodeType.Element)
                         {
                             cell = new MSAvalon.Windows.Documents.Cell();
                             row.Cells.Add(cell);
-                            cell.Text = node2.InnerText;                            
-                            foreach (XmlNode node3 in node2)
+                            cell.Text = cellNode.InnerText;                            
+                            foreach (XmlNode cellChildNode in cellNode)
                             {
-                                if (node3.NodeType == XmlNodeType.Element)
+                                if (cellChildNode.NodeType == XmlNodeType.Element)
                                 {
-                                    FrameworkElement element = CreateFrameworkElementObjects(table, node3);
+                                    FrameworkElement element = CreateFrameworkElementObjects(table, cellChildNode);
                                     cell.AddChild(element);
                                 }
                             }
@@ -535,16 +535,16 @@ namespace MSAvalon.Windows.Navigation
         private void LoadResources(ResourceDictionary resDictionary, XmlElement elem)
         {
             Style stl;
-            foreach (System.Xml.XmlNode node1 in elem.ChildNodes)
+            foreach (System.Xml.XmlNode styleNode in elem.ChildNodes)
             {
-                if (node1.NodeType == XmlNodeType.Element)
+                if (styleNode.NodeType == XmlNodeType.Element)
                 {
                     stl = new Style();
-                    foreach (System.Xml.XmlNode node2 in node1.ChildNodes)
+                    foreach (System.Xml.XmlNode styleChildNode in styleNode.ChildNodes)
                     {
-                        if (node2.NodeType == XmlNodeType.Element)
+                        if (styleChildNode.NodeType == XmlNodeType.Element)
                         {
-                            FrameworkElement element = CreateFrameworkElementObjects(null, node2);
+                            FrameworkElement element = CreateFrameworkElementObjects(null, styleChildNode);
                             if (element != null)
                             {
                                 stl.TargetType = element.GetType();
@@ -560,7 +560,7 @@ namespace MSAvalon.Windows.Navigation
                                 }
                             }
                         }
-                        System.Xml.XmlAttribute attrib = node1.Attributes["def:Name"];
+                        System.Xml.XmlAttribute attrib = styleNode.Attributes["def:Name"];
                         if (attrib != null)
                         {
                             resDictionary.Add(attrib.Value, stl);
@@ -809,12 +809,12 @@ namespace MSAvalon.Windows.Navigation
                             if (node.Name == "RotateTransform.AngleAnimations")
                             {
                                 RotTrans.AngleAnimations = new MSAvalon.Windows.Media.Animation.DoubleAnimationCollection();
-                                foreach (System.Xml.XmlNode node2 in node)
+                                foreach (System.Xml.XmlNode animNode in node)
                                 {
-                                    if (node2.NodeType == System.Xml.XmlNodeType.Element)
+                                    if (animNode.NodeType == System.Xml.XmlNodeType.Element)
                                     {
                                         MSAvalon.Windows.Media.Animation.DoubleAnimation da = new MSAvalon.Windows.Media.Animation.DoubleAnimation();
-                                        foreach (System.Xml.XmlAttribute attrib in node2.Attributes)
+                                        foreach (System.Xml.XmlAttribute attrib in animNode.Attributes)
                                         {
                                             da.LoadAttribute(attrib.Name.ToUpper(), attrib.Value);
                                         }
@@ -872,12 +872,12 @@ namespace MSAvalon.Windows.Navigation
             if (node == null)
                 return;
             System.Xml.XmlNode segnode = node.FirstChild;
-            foreach (System.Xml.XmlNode node2 in segnode)
+            foreach (System.Xml.XmlNode segmentNode in segnode)
             {
 	            MSAvalon.Windows.Media.PathSegment pathSeg = null;
-	            if (node2.NodeType == System.Xml.XmlNodeType.Element)
+	            if (segmentNode.NodeType == System.Xml.XmlNodeType.Element)
 	            {
-		            switch(node2.Name)
+		            switch(segmentNode.Name)
 		            {
 			            case "StartSegment":
 				            pathSeg = new MSAvalon.Windows.Media.StartSegment();
@@ -907,7 +907,7 @@ namespace MSAvalon.Windows.Navigation
 	            }
 	            if (pathSeg != null)
 	            {
-		            foreach (System.Xml.XmlAttribute attrib in node2.Attributes)
+		            foreach (System.Xml.XmlAttribute attrib in segmentNode.Attributes)
 		            {
 			            pathSeg.LoadAttribute(attrib.Name.ToUpper(), attrib.Value);
 		            }
@@ -1061,12 +1061,12 @@ namespace MSAvalon.Windows.Navigation
 			if (filename.ToUpper().EndsWith(".SVGZ"))
 			{
 
-				string filename2 = filename;
-				if (!File.Exists(filename2))
+				string localFileName = filename;
+				if (!File.Exists(localFileName))
 				{
-					filename2 = NORROTO.MiscWeb.CacheURL(filename2, _proxyUrl, _proxyUserName, _proxyPassword);
+					localFileName = NORROTO.MiscWeb.CacheURL(localFileName, _proxyUrl, _proxyUserName, _proxyPassword);
 				}
-                ICSharpCode.SharpZipLib.GZip.GZipInputStream gzin = new ICSharpCode.SharpZipLib.GZip.GZipInputStream(File.OpenRead(filename2));
+                ICSharpCode.SharpZipLib.GZip.GZipInputStream gzin = new ICSharpCode.SharpZipLib.GZip.GZipInputStream(File.OpenRead(localFileName));
 
                 // need a Memory stream because the GZipInputStream doesn't support seek
                 System.IO.MemoryStream ms = new System.IO.MemoryStream(); 
@@ -1132,8 +1132,7 @@ namespace MSAvalon.Windows.Navigation
 				try
 				{
 					wr = request.GetResponse();
-					Stream str1 = wr.GetResponseStream();
-					sr = new StreamReader(str1);                     
+					sr = new StreamReader(wr.GetResponseStream());                     
 					xeddoc.Load(sr);
 					sr.Close();
 					wr.Close();
@@ -1259,34 +1258,34 @@ namespace MSAvalon.Windows.Navigation
                 "\t\t}\r\n";
             System.Collections.IDictionaryEnumerator etor = elementIdHashTable.GetEnumerator();
             etor.Reset();
-            string s1 = "";
+            string fieldDeclarations = "";
 
             System.Object obj = null;
             while (etor.MoveNext())
             {
                 obj = etor.Value;
-                s1 += obj.GetType().ToString() + " " + etor.Key.ToString() + ";\n";
+                fieldDeclarations += obj.GetType().ToString() + " " + etor.Key.ToString() + ";\n";
             }
-            s += s1;
+            s += fieldDeclarations;
             s += "\n\n\n";
             s += "protected override void OnDoEventHandlers(){\n";
             etor.Reset();
-            string s2 = "";
+            string eventWiring = "";
             while (etor.MoveNext())
             {
                 FrameworkElement fe = etor.Value as FrameworkElement;
                 obj = etor.Value;
-                s2 += fe.ID + " = MainWindow.FindResource(\"" + etor.Key.ToString() + "\")";
-                s2 += " as " + obj.GetType().ToString() + ";\n\n";
+                eventWiring += fe.ID + " = MainWindow.FindResource(\"" + etor.Key.ToString() + "\")";
+                eventWiring += " as " + obj.GetType().ToString() + ";\n\n";
                 if (fe.EventsStrings != null)
                 {
                     foreach (String evtStr in fe.EventsStrings)
                     {
-                        s2 += fe.ID + evtStr;
+                        eventWiring += fe.ID + evtStr;
                     }
                 }
             }
-            s += s2;
+            s += eventWiring;
             s += "}\n\n\n";
             s += rawSourceCode;
             s += "}}";
@@ -1368,17 +1367,17 @@ namespace MSAvalon.Windows.Navigation
 			string[] sourceLines = Source.Split(new char[] { ';' });
 			foreach(string line in sourceLines)
 			{
-				string line2 = line.TrimStart(new char[] {});
+				string usingLine = line.TrimStart(new char[] {});
 				//actually if you leave the STUPID System.IO assembly out the IO namespace still works FINE
                 // why there is an included DLL for the IO object is a mystery...
-                if (line2.StartsWith("using ") && line2.IndexOf("System.IO") == -1) 
+                if (usingLine.StartsWith("using ") && usingLine.IndexOf("System.IO") == -1) 
                 {
-                    line2 = line2.Replace(";", "");
-                    line2 = line2.Replace(" ", "");
-                    line2 = line2.Replace("using", "");
-                    line2 = GetDLLfromName(cp, line2);
-                    if (line2.Length > 0 && !cp.ReferencedAssemblies.Contains(line2))
-                        cp.ReferencedAssemblies.Add(line2);
+                    usingLine = usingLine.Replace(";", "");
+                    usingLine = usingLine.Replace(" ", "");
+                    usingLine = usingLine.Replace("using", "");
+                    usingLine = GetDLLfromName(cp, usingLine);
+                    if (usingLine.Length > 0 && !cp.ReferencedAssemblies.Contains(usingLine))
+                        cp.ReferencedAssemblies.Add(usingLine);
                 }
 			}
             string stFilename;
