@@ -43,8 +43,7 @@ namespace MSAvalon.Windows
 		/// </summary>
 		public object FindResource( object name )
 		{
-			object o = this.elementIdHashTable[name];
-			return o;
+			return this.elementIdHashTable[name];
 
 		}
 

@@ -109,7 +109,7 @@ namespace MSAvalon.Windows
 		/// </summary>
 		internal override bool LoadAttribute(object dp, string AttributeValue)
 		{
-			if(dp==(object)IDProperty)
+			if(dp==IDProperty)
 			{
 				string s=AttributeValue;
 				SetValue(dp,s);
@@ -120,9 +120,9 @@ namespace MSAvalon.Windows
 						Application.Current.elementIdHashTable.Add(s,this);
 			}
 			else 
-				if((dp==(object)WidthProperty) || (dp==(object)HeightProperty))
+				if((dp==WidthProperty) || (dp==HeightProperty))
 					SetValue(dp,new Length(AttributeValue));
-			else if(dp==(object)StyleProperty)
+			else if(dp==StyleProperty)
 			{
 				// Strips braces so "{Name}" becomes the key "Name" in the parent's Resources.
 				// Requires Parent to be a FrameworkElement already, so the parent must be attached

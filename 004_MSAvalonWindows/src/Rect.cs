@@ -82,7 +82,7 @@ namespace MSAvalon.Windows
 		{
 			get
 			{
-				return new Point((double)this.X, (double)(this.Y + this.Height));
+				return new Point(this.X, (double)(this.Y + this.Height));
 			}
 		}
 
@@ -98,7 +98,7 @@ namespace MSAvalon.Windows
 		{
 			get
 			{
-				return (double) this.X;
+				return this.X;
 			}
 		}
 
@@ -138,7 +138,7 @@ namespace MSAvalon.Windows
 		{
 			get
 			{
-				return new Point((double)this.X, (double)this.Y);
+				return new Point(this.X, this.Y);
 			}
 		}
 
@@ -146,7 +146,7 @@ namespace MSAvalon.Windows
 		{
 			get
 			{
-				return new Point((double)(this.X + this.Width), (double)this.Y);
+				return new Point((double)(this.X + this.Width), this.Y);
 			}
 		}
 	}			

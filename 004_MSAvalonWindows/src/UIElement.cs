@@ -674,7 +674,7 @@ namespace MSAvalon.Windows
 			{
 				// For any node that is not the document itself, the owner document creates the
 				// element.
-				thisElement = (System.Xml.XmlElement) parentNode.OwnerDocument.CreateElement(parentNode.Prefix,elementName,"http://schemas.microsoft.com/2003/xaml/");
+				thisElement = parentNode.OwnerDocument.CreateElement(parentNode.Prefix,elementName,"http://schemas.microsoft.com/2003/xaml/");
 			}
 			parentNode.AppendChild(thisElement);
 			return thisElement;

@@ -53,7 +53,7 @@ namespace MSAvalon.Windows.Controls
 
 		internal override bool LoadAttribute(object dp, string AttributeValue)
 		{
-			if(dp==(object)SourceProperty)
+			if(dp==SourceProperty)
 			{
 				Uri uriToLoad=MiscWeb.URIFromString(AttributeValue);
 				// A source whose local file is missing is silently left unset, so Source stays
@@ -65,25 +65,25 @@ namespace MSAvalon.Windows.Controls
 				}
 			}
 			else
-				if((dp==(object)BeginProperty)||(dp==(object)EndProperty))
+				if((dp==BeginProperty)||(dp==EndProperty))
 			{
 				SetValue(dp,new TimeSyncValue(new Time(AttributeValue)));
 			}
 			else
-				if(dp==(object)DurationProperty)
+				if(dp==DurationProperty)
 			{
 				SetValue(dp,new Time(AttributeValue));
 			}
 			else
-				if(dp==(object)MuteProperty)
+				if(dp==MuteProperty)
 			{
 
 			}
-			else if(dp==(object)VolumeProperty)
+			else if(dp==VolumeProperty)
 			{
 				SetValue(dp,System.Convert.ToDouble(AttributeValue));
 			}
-			else if(dp==(object)RepeatCountProperty)
+			else if(dp==RepeatCountProperty)
 			{
 			}
 			else

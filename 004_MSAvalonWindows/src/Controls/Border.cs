@@ -153,9 +153,8 @@ namespace MSAvalon.Windows.Controls
                     fe.DrawXAML(g);
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                e = null;
             }
             return true;
         }
@@ -242,7 +241,7 @@ namespace MSAvalon.Windows.Controls
                     {
                         if (iD.Image != null)
                         {
-                            g.DrawImage((System.Drawing.Image)iD.Image, 0, 0, _bbox.Width, _bbox.Height);
+                            g.DrawImage(iD.Image, 0, 0, _bbox.Width, _bbox.Height);
                         }
                     }
                 }

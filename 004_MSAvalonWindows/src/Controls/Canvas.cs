@@ -59,7 +59,7 @@ namespace MSAvalon.Windows.Controls
         {
             this.DrawBackground(g);
 
-            RectangleF rect = new RectangleF(0, 0, (float)_bbox.Width, (float)_bbox.Height);
+            RectangleF rect = new RectangleF(0, 0, _bbox.Width, _bbox.Height);
             // The hit-test area is updated only for a box with non-zero size.
             if (!rect.IsEmpty)
             {

@@ -113,7 +113,7 @@ namespace MSAvalon.Windows.Controls
 
         internal override bool DrawXAML(Graphics g)
         {
-            if ((int)this.Visibility != 0) return true;
+            if (this.Visibility != Visibility.Visible) return true;
             if (this.Background == null) return true;
             Brush b = GetBrush(Background);
 
@@ -125,13 +125,13 @@ namespace MSAvalon.Windows.Controls
             float sw = (float)this.Width.Value;
             float sh = (float)this.Height.Value;
 
-            RectangleF newRect = new RectangleF(0, 0, (float)sw, (float)sh);
+            RectangleF newRect = new RectangleF(0, 0, sw, sh);
 
             UpdateHitTestValues(newRect, g);
 
             // The box is half the control height and centred vertically. A 30-high control gets a
             // 15-square box at y 7.5, and the label starts at x 22.5.
-            float delta = (float)sh / 2f;
+            float delta = sh / 2f;
 
             RectangleF cbRect = new RectangleF(0, delta / 2, delta, delta);
             DrawRoundedRect(g, (float)Height.Value / 15f, (float)Height.Value / 15f, cbRect.Left, cbRect.Top, cbRect.Width, cbRect.Height, b, bp, 90);

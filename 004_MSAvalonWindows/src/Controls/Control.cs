@@ -102,14 +102,14 @@ namespace MSAvalon.Windows.Controls
 		{
 			// A named color such as "Red" is tried first; anything else is parsed as a color
 			// string.
-			if(dp==(object)BackgroundProperty)
+			if(dp==BackgroundProperty)
 			{
 				MSAvalon.Windows.Media.Brush brush=MSAvalon.Windows.Media.Brushes.SolidColorBrushFromName(AttributeValue);
 				if(brush==null)
 					brush=new SolidColorBrush(AttributeValue);
 				SetValue(BackgroundProperty,brush);
 			}
-			else if(dp==(object)FontSizeProperty)
+			else if(dp==FontSizeProperty)
 				FontSize=new FontSize(AttributeValue);
 			else
 				return base.LoadAttribute(dp, AttributeValue);

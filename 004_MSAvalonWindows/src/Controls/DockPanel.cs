@@ -36,7 +36,7 @@ namespace MSAvalon.Windows.Controls
 
             enu.Reset();
             // The areas left in the DockPanel to be filled. By default it is this entire rect.
-            RectangleF oldRect = new RectangleF(0, 0, (float)_bbox.Width, (float)_bbox.Height);
+            RectangleF oldRect = new RectangleF(0, 0, _bbox.Width, _bbox.Height);
             RectangleF availRect = oldRect;
             
             // The default value of 'Dock'

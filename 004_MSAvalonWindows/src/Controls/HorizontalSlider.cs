@@ -78,7 +78,7 @@ namespace MSAvalon.Windows.Controls
         
         internal override bool DrawXAML( Graphics g)
         {
-            if( (int)this.Visibility != 0 ) return true;
+            if( this.Visibility != Visibility.Visible ) return true;
             
             float cw = (float)Width.Value;
             float ch = (float)Height.Value;

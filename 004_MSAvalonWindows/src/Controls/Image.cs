@@ -70,9 +70,9 @@ namespace MSAvalon.Windows.Controls
 			// A zero width or height means the image is drawn at its natural size rather than
 			// stretched.
 			if (Width != 0 && Height != 0)
-				g.DrawImage((System.Drawing.Image)this.Source.Image, 0, 0, (float)Width, (float)Height);
+				g.DrawImage(this.Source.Image, 0, 0, (float)Width, (float)Height);
 			else
-				g.DrawImage((System.Drawing.Image)this.Source.Image, 0, 0);
+				g.DrawImage(this.Source.Image, 0, 0);
 
 			return true;
 		}

@@ -96,7 +96,7 @@ namespace MSAvalon.Windows.Controls
 			int i = 0;
 			// Rows get equal height: total height divided by item count. Example: three items
 			// totalling 45 pixels gives 15-pixel rows.
-			float yOffset = r.Height / (float)_items.Count;
+			float yOffset = r.Height / _items.Count;
 			int n = this.SelectedIndex;
 			UpdateHitTestValues(r, g);
 			foreach (object o in _items)

@@ -148,7 +148,7 @@ namespace MSAvalon.Windows.Controls
                     {
                         if (iD.Image != null)
                         {
-                            g.DrawImage((System.Drawing.Image)iD.Image, 0, 0, _bbox.Width, _bbox.Height);
+                            g.DrawImage(iD.Image, 0, 0, _bbox.Width, _bbox.Height);
                         }
                     }
                 }

@@ -139,7 +139,7 @@ namespace MSAvalon.Windows.Controls
 		/// </summary>
 		internal override bool DrawXAML(System.Drawing.Graphics g)
 		{
-			if ((int)this.Visibility != 0) return true;
+			if (this.Visibility != Visibility.Visible) return true;
 			float w = (float)Width.Value;
 			float h = (float)Height.Value;
 			UpdateHitTestValues(new System.Drawing.RectangleF(0, 0, w, h), g);

@@ -42,9 +42,7 @@ namespace MSAvalon.Windows.Input
 		/// </summary>
 		private Key GetKey(System.Windows.Forms.Keys key)
 		{
-			// The cast leaves the value as it is; the switch runs on this copy.
-			System.Windows.Forms.Keys k = (System.Windows.Forms.Keys)key;
-			switch (k)
+			switch (key)
 			{
 				case System.Windows.Forms.Keys.None: return Key.None;
 				case System.Windows.Forms.Keys.Cancel: return Key.Cancel;

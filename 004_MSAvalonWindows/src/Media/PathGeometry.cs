@@ -454,7 +454,7 @@ namespace MSAvalon.Windows.Media
       Length = originalPath.Count;
       for (int i = 0; i < Length; i++)
       {
-        string s = originalPath[i] as string;
+        string s = originalPath[i];
         s.Trim();
         if (s.Length != 0)
         {

@@ -201,7 +201,7 @@ namespace MSAvalon.Windows.Media
 		{
 			// Length is wrapped as a normal Time. A length of -1 would read back as Unspecified,
 			// per the Time constructor.
-			get { return new Time((Int64) sound.Length); } 
+			get { return new Time(sound.Length); } 
 		}
 
 		/// <summary>
@@ -401,11 +401,11 @@ namespace MSAvalon.Windows.Media
 		{
 			get 
 			{
-				return (double) _opacity;
+				return _opacity;
 			} 
 			set 
 			{
-				_opacity = (double) value; 
+				_opacity = value; 
 			} 
 		}
 
@@ -423,8 +423,8 @@ namespace MSAvalon.Windows.Media
 				if (str.Length > 0)
 				{
 					XmlAttribute attr = thisElement.OwnerDocument.CreateAttribute(attrName);
-					((XmlNode)attr).Value = str;
-					((XmlNode)thisElement).Attributes.Append(attr);
+					attr.Value = str;
+					thisElement.Attributes.Append(attr);
 				}
 			}
 		}

@@ -42,7 +42,7 @@ namespace MSAvalon.Windows.Media
 		internal override void Serialize(System.Xml.XmlNode parentNode) 
 		{		
 			System.Xml.XmlElement newNode;
-			newNode = (System.Xml.XmlElement) AddXmlElement(Name, parentNode);
+			newNode = AddXmlElement(Name, parentNode);
 			AddPointAttribute(newNode, "Point1", _point1);
 			AddPointAttribute(newNode, "Point2", _point2);
 		}		

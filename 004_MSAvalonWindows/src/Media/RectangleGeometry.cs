@@ -59,10 +59,10 @@ namespace MSAvalon.Windows.Media
 
 			// The rectangle is written as a nested property element rather than as attributes.
 			System.Xml.XmlElement propNode;
-			propNode = (System.Xml.XmlElement) AddXmlElement("RectangleGeometry.Rect", thisElement);
+			propNode = AddXmlElement("RectangleGeometry.Rect", thisElement);
 
 			System.Xml.XmlElement dataNode;
-			dataNode = (System.Xml.XmlElement) AddXmlElement("Rect", propNode);
+			dataNode = AddXmlElement("Rect", propNode);
 			AddAttribute(dataNode, "X", _rect.X.ToString());
 			AddAttribute(dataNode, "Y", _rect.Y.ToString());
 			AddAttribute(dataNode, "Width", _rect.Width.ToString());

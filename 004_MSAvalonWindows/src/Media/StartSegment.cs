@@ -30,7 +30,7 @@ namespace MSAvalon.Windows.Media
 		internal override void Serialize(System.Xml.XmlNode parentNode) 
 		{		
 			System.Xml.XmlElement newNode;
-			newNode = (System.Xml.XmlElement) AddXmlElement(Name, parentNode);
+			newNode = AddXmlElement(Name, parentNode);
 			AddPointAttribute(newNode, "Point", _point);
 		}		
 	}

@@ -33,7 +33,7 @@ namespace MSAvalon.Windows.Media
 
 		public Time MediaDuration
 		{
-			get{ return new Time((long)this.video.Length); }
+			get{ return new Time(this.video.Length); }
 		}
 
 		public bool IsPaused

@@ -19,8 +19,7 @@ namespace NORROTO
 		{
 			if (color == Color.Empty || color == Color.Transparent)
 				return "";
-			string strColor = "#" + color.R.ToString("x2") + color.G.ToString("x2") + color.B.ToString("x2");
-			return strColor;
+			return "#" + color.R.ToString("x2") + color.G.ToString("x2") + color.B.ToString("x2");
 		}
 		public static Color ColorFromString(string colorValue, double opacity)
 		{
@@ -75,13 +74,13 @@ namespace NORROTO
 					blue = Convert.ToByte(colorPart,16);
 				}
 				byte alpha = Convert.ToByte(opacity*255);
-				return Color.FromArgb((int)alpha,(int)red,(int)green,(int)blue);
+				return Color.FromArgb(alpha, red, green, blue);
 			}
 			else
 			{
 				// could be a predefined color name; an unknown one stays transparent
 				Color color = ColorFromName(colorValue.ToLower());
-				return Color.FromArgb((int)(opacity*color.A),(int)color.R,(int)color.G,(int)color.B);
+				return Color.FromArgb((int)(opacity*color.A), color.R, color.G, color.B);
 			}
 		}
 		internal static string currentColor = "";

@@ -49,18 +49,15 @@ namespace NORROTO
 		}
 		public static double AcosInDegrees(double ratio)
 		{
-			double angle = Math.Acos(ratio);
-			return RadiansToDegrees(angle);
+			return RadiansToDegrees(Math.Acos(ratio));
 		}
 		public static double AsinInDegrees(double ratio)
 		{
-			double angle = Math.Asin(ratio);
-			return RadiansToDegrees(angle);
+			return RadiansToDegrees(Math.Asin(ratio));
 		}
 		public static double AtanInDegrees(double ratio)
 		{
-			double angle = Math.Atan(ratio);
-			return RadiansToDegrees(angle);
+			return RadiansToDegrees(Math.Atan(ratio));
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace NORROTO
 
 		internal static string CacheURL(string uri,string proxyUrl, string proxyUserName, string proxyPassword)
 		{
-			WebRequest myRequest = (WebRequest) WebRequest.Create(uri);
+			WebRequest myRequest = WebRequest.Create(uri);
 			myRequest.Timeout = 15000;
 
 			if (proxyUrl.Length > 0)
@@ -31,7 +31,7 @@ namespace NORROTO
 				throw new ArgumentException("The file name of the address does not denote a file in the temporary folder.");
 			// Each call downloads anew: a file left by another address of the same name, or by a
 			// download that broke off, is written over.
-			WebResponse myResponse = (WebResponse)myRequest.GetResponse();
+			WebResponse myResponse = myRequest.GetResponse();
 			Stream stream = myResponse.GetResponseStream();
 			FileStream fstream = new FileStream(uri,FileMode.Create);
 			byte[] buffer = new byte[1024];

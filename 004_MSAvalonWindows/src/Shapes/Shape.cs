@@ -105,7 +105,7 @@ private Media.Brush CreateBrush(string brushAttributes)
 	{
 	 Media.LinearGradientBrush linearGB=new Media.LinearGradientBrush();
 	 mpBrush=linearGB;
-	 string[] brushAttrs=brushAttributes.Replace(",", " ").Trim().Split((char)' ');
+	 string[] brushAttrs=brushAttributes.Replace(",", " ").Trim().Split(' ');
 
 	 Media.GradientStop firstColor=new Media.GradientStop();
 	 Media.GradientStop secondColor=new Media.GradientStop();
@@ -141,7 +141,7 @@ private Media.Brush CreateBrush(string brushAttributes)
 	{
 	 Media.LinearGradientBrush linearGB=new Media.LinearGradientBrush();
 	 mpBrush=linearGB;
-	 string[] brushAttrs=brushAttributes.Replace(",", " ").Trim().Split((char)' ');
+	 string[] brushAttrs=brushAttributes.Replace(",", " ").Trim().Split(' ');
 
 	 Media.GradientStop firstColor=new Media.GradientStop();
 	 Media.GradientStop secondColor=new Media.GradientStop();
@@ -163,7 +163,7 @@ private Media.Brush CreateBrush(string brushAttributes)
 	{
 	 Media.LinearGradientBrush linearGB=new Media.LinearGradientBrush();
 	 mpBrush=linearGB;
-	 string[] brushAttrs=brushAttributes.Replace(",", " ").Trim().Split((char)' ');
+	 string[] brushAttrs=brushAttributes.Replace(",", " ").Trim().Split(' ');
 
 	 Media.GradientStop firstColor=new Media.GradientStop();
 	 Media.GradientStop secondColor=new Media.GradientStop();
@@ -185,7 +185,7 @@ private Media.Brush CreateBrush(string brushAttributes)
 	{
 	 Media.RadialGradientBrush radialGB=new Media.RadialGradientBrush();
 	 mpBrush=radialGB;
-	 string[] brushAttrs=brushAttributes.Replace(",", " ").Trim().Split((char)' ');
+	 string[] brushAttrs=brushAttributes.Replace(",", " ").Trim().Split(' ');
 
 	 Media.GradientStop firstColor=new Media.GradientStop();
 	 Media.GradientStop secondColor=new Media.GradientStop();
@@ -205,9 +205,7 @@ private Media.Brush CreateBrush(string brushAttributes)
     {
      get 
      {
-      Media.Brush b=GetValue(FillProperty) as Media.Brush;
-     
-      return b;
+      return GetValue(FillProperty) as Media.Brush;
      }
      set 
      { 
@@ -218,9 +216,7 @@ private Media.Brush CreateBrush(string brushAttributes)
     {
      get 
      {
-      Media.Brush b=GetValue(StrokeProperty) as Media.Brush;
-     
-      return b;
+      return GetValue(StrokeProperty) as Media.Brush;
      }
      set 
      { 

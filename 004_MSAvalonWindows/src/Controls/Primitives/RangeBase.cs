@@ -52,31 +52,31 @@ namespace MSAvalon.Windows.Controls.Primitives
 		}
 		public double Maximum
 		{		
-			get {return (double)GetDoubleValue(MaximumProperty);}
+			get {return GetDoubleValue(MaximumProperty);}
 			set {SetValue(MaximumProperty,value);}
 		}
 
 		public double Minimum
 		{
-			get {return (double)GetDoubleValue(MinimumProperty);}
+			get {return GetDoubleValue(MinimumProperty);}
 			set {SetValue(MinimumProperty,value);}
 		}
 
 		public double Value
 		{
-			get {return (double)GetDoubleValue(ValueProperty);}
+			get {return GetDoubleValue(ValueProperty);}
 			set {SetValue(ValueProperty,value);}
 		}
 
 		public double SmallChange
 		{
-			get {return (double)GetDoubleValue(SmallChangeProperty);}
+			get {return GetDoubleValue(SmallChangeProperty);}
 			set {SetValue(SmallChangeProperty,value);}
 		}
 
 		public double LargeChange
 		{
-			get {return (double)GetDoubleValue(LargeChangeProperty);}
+			get {return GetDoubleValue(LargeChangeProperty);}
 			set {SetValue(LargeChangeProperty,value);}
 		}
 
@@ -95,7 +95,7 @@ namespace MSAvalon.Windows.Controls.Primitives
 			
 		internal override bool LoadAttribute(object dp, string AttributeValue)
 		{
-			if((dp==(object)ValueProperty)||(dp==(object)MaximumProperty)||(dp==(object)MinimumProperty)||(dp==(object)SmallChangeProperty)||(dp==(object)LargeChangeProperty))
+			if((dp==ValueProperty)||(dp==MaximumProperty)||(dp==MinimumProperty)||(dp==SmallChangeProperty)||(dp==LargeChangeProperty))
 			{
 				SetValue(dp,System.Convert.ToDouble(AttributeValue));
 			}

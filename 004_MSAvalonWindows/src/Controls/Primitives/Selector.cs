@@ -58,7 +58,7 @@ namespace MSAvalon.Windows.Controls.Primitives
 
 				eventCode=".SelectionChanged += new MSAvalon.Windows.Controls.SelectionChangedEventHandler(" + AttributeValue +");\n";
 			}
-			else if(dp!=(object)SelectedIndexProperty)
+			else if(dp!=SelectedIndexProperty)
 				base.LoadAttribute (dp,AttributeValue);
 			
 			if((eventCode!=null) && (eventCode.Length>0))

@@ -68,8 +68,7 @@ namespace MSAvalon.Windows.Media.Animation
 			_newValueG = _fromValueG + (_toValueG - _fromValueG) * (float)_progress;
 			_newValueB = _fromValueB + (_toValueB - _fromValueB) * (float)_progress;
 			_newValueA = _fromValueA + (_toValueA - _fromValueA) * (float)_progress;
-			Color c = Color.FromArgb(Convert.ToInt32(_newValueA), Convert.ToInt32(_newValueR), Convert.ToInt32(_newValueG), Convert.ToInt32(_newValueB));
-			return c;
+			return Color.FromArgb(Convert.ToInt32(_newValueA), Convert.ToInt32(_newValueR), Convert.ToInt32(_newValueG), Convert.ToInt32(_newValueB));
 		}
 		
 		/// <summary>
@@ -78,9 +77,7 @@ namespace MSAvalon.Windows.Media.Animation
 		/// </summary>
 		protected override object OnGetValue(object baseValue)
 		{
-			Color c = GetValue(_from);
-			SolidColorBrush brush = new SolidColorBrush(c);
-			return brush;						
+			return new SolidColorBrush(GetValue(_from));
 		}
 		
 		/// <summary>

@@ -46,7 +46,7 @@ namespace MSAvalon.Windows.Media.Animation
 			if(_duration.Value <= 0)
 				return OnGetValue(baseValue);
 			// For a Duration of 2 and 500 ms elapsed, progress is 0.25.
-			_progress = ((double)_internalCurrentTime / (double)(_duration.Value * 1000));
+			_progress = (_internalCurrentTime / (double)(_duration.Value * 1000));
 			// Past the end, the repeat count goes up, the direction flips if AutoReverse is set,
 			// the clock restarts, and the method runs again from the start of the new cycle, which
 			// follows at once: the Begin offset delays only the first.

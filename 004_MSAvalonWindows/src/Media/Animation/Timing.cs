@@ -67,7 +67,7 @@ namespace MSAvalon.Windows.Media.Animation
 				_timeType = TimeType.TIME_TYPE_NORMAL;
 				// Parsing as Int32 caps parsed times at int.MaxValue, even though Value itself is
 				// Int64.
-				Value = (Int64) Convert.ToInt32(strTime);				
+				Value = Convert.ToInt32(strTime);				
 			}
 		}
 	}
