@@ -152,7 +152,7 @@ namespace XAMLEditor
 					// entries.
 					if(((string)Parents[j]).ToUpper().StartsWith(theString))
 					{ 
-						((ListControl)this.comboBoxParent).SelectedIndex= j;//get index to listBox item
+						this.comboBoxParent.SelectedIndex= j;//get index to listBox item
 						lastIndex=j;//gets index to apply towards the current
 						break;
 					}
@@ -403,8 +403,8 @@ namespace XAMLEditor
 				if (this.textBoxName.Text == (String)elementNames[i])
 				{
 					this.GUI.setStatusLine("Element not added. Element already exists.");
-					Dialog alert1 = new Dialog("Element not added. Element already exists.");
-					alert1.ShowDialog();				    
+					Dialog alert = new Dialog("Element not added. Element already exists.");
+					alert.ShowDialog();				    
 					this.DialogResult=this.buttonAdd.DialogResult;   
 					return;
 				}
@@ -542,8 +542,8 @@ namespace XAMLEditor
 
 			if (alertDialogMsg != "none")
 			{
-				Dialog alert1 = new Dialog(type + " was missing " + alertDialogMsg + " so it was not saved.");
-				alert1.ShowDialog();
+				Dialog alert = new Dialog(type + " was missing " + alertDialogMsg + " so it was not saved.");
+				alert.ShowDialog();
 			}
 			attrib.Dispose();
 			attrib.Close();

@@ -648,7 +648,7 @@ namespace XAMLEditor
 		protected override System.Drawing.Size GetPreferredSize(System.Drawing.Graphics g, object value)
 		{
 			// Width is fixed at 100 whatever the value.
-			Size size = new Size((int)100, PreferredHeight);
+			Size size = new Size(100, PreferredHeight);
 			return size;
 		}// GetPreferredSize(Graphics g, object value)
 
@@ -657,7 +657,7 @@ namespace XAMLEditor
 		/// </summary>
 		protected System.Drawing.Size GetPreferredSize()
 		{
-			Size size = new Size((int)100, PreferredHeight);
+			Size size = new Size(100, PreferredHeight);
 			return size;
 		}// GetPreferredSize()
 

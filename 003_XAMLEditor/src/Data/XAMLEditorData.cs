@@ -55,8 +55,8 @@ namespace XAMLEditor.Data
 			}
 		}
 		
-		IComparer dtc=(IComparer)new dataTypeComparer();
-		IComparer dtlc=(IComparer)new dataTypeListComparer();
+		IComparer dtc=new dataTypeComparer();
+		IComparer dtlc=new dataTypeListComparer();
 
 		/// <summary>
 		/// Maps elements.xml onto the typed DataSet; setElementStructure reads through it, while
@@ -131,14 +131,14 @@ namespace XAMLEditor.Data
 		/// </summary>
 		public object[] getDataTypeDescriptions(string type, int index)
 		{
-			ArrayList temp1;
+			ArrayList pair;
 			string tempType;
 
 			foreach(ArrayList dataTypeDescriptionList in this.dataTypeDescriptions) 
 			{
 				
-				temp1 = (ArrayList)dataTypeDescriptionList[0];
-				tempType = temp1[0].ToString();
+				pair = (ArrayList)dataTypeDescriptionList[0];
+				tempType = pair[0].ToString();
 				if(tempType == type)
 				{
 					// The array length is Count-index, so index must lie between 0 and Count or
@@ -146,8 +146,8 @@ namespace XAMLEditor.Data
 					object[] tempArray = new object[dataTypeDescriptionList.Count-index];
 					for(int ctr=index; ctr<dataTypeDescriptionList.Count;ctr++)
 					{
-						temp1 = (ArrayList)dataTypeDescriptionList[ctr];
-						tempArray[ctr-index] = (string)temp1[1];
+						pair = (ArrayList)dataTypeDescriptionList[ctr];
+						tempArray[ctr-index] = (string)pair[1];
 					}
 					return tempArray;
 				}
@@ -214,9 +214,9 @@ namespace XAMLEditor.Data
 			XmlNodeReader oldReader = null;
 			XmlNodeReader copyReader = null;
 
-			ArrayList list1 = null;
-			ArrayList list2 = null;
-			ArrayList list3 = null;
+			ArrayList descriptionList = null;
+			ArrayList memberList = null;
+			ArrayList aliasPair = null;
 
 			int dataTypeFound = 0;
 			string dataType = "";
@@ -243,9 +243,9 @@ namespace XAMLEditor.Data
 					bool innerElementNameFound = false;
 					while(!innerElementNameFound) 
 					{
-						list3 = new ArrayList();
-						list2 = new ArrayList();
-						list1 = new ArrayList();
+						aliasPair = new ArrayList();
+						memberList = new ArrayList();
+						descriptionList = new ArrayList();
 						dataType = oldReader.Name;
 						oldReader.MoveToFirstAttribute();
 						while(oldReader.Name != "Description") 
@@ -295,20 +295,20 @@ namespace XAMLEditor.Data
 									addToArray = false;
 									type = oldReader.Value;
 
-									// list3 is new on every pass, so this block always runs once
+									// aliasPair is new on every pass, so this block always runs once
 									// the alias is found. It records the alias and adds the header
 									// entry to both lists before any member is added.
-									if(list3.Count == 0)
+									if(aliasPair.Count == 0)
 									{
-										list3.Add(dataType);
-										list3.Add(type);
-										this.Aliases.Add(list3);
+										aliasPair.Add(dataType);
+										aliasPair.Add(type);
+										this.Aliases.Add(aliasPair);
 								
-										list2.Add(dataType);
+										memberList.Add(dataType);
 										this.dataTypeAndDescriptionPair = new ArrayList();
 										this.dataTypeAndDescriptionPair.Add(dataType);
 										this.dataTypeAndDescriptionPair.Add(dataTypeDescription);
-										list1.Add(this.dataTypeAndDescriptionPair);
+										descriptionList.Add(this.dataTypeAndDescriptionPair);
 									}
 									
 									switchedReaders = true;
@@ -361,7 +361,7 @@ namespace XAMLEditor.Data
 							oldReader.Read();
 							// Reaching the end of the file while looking for a Member returns at
 							// once. A list still open at that point is only added by the outer
-							// finally, which adds list2 but not list1.
+							// finally, which adds memberList but not descriptionList.
 							if(oldReader.EOF) 
 							{
 								copyReader.Close();
@@ -374,13 +374,13 @@ namespace XAMLEditor.Data
 						{
 							// The header goes in only when the list is still empty; an alias has
 							// already put its own header there.
-							if(list2.Count == 0) list2.Add(dataType);
-							if(list1.Count == 0) 
+							if(memberList.Count == 0) memberList.Add(dataType);
+							if(descriptionList.Count == 0) 
 							{
 								this.dataTypeAndDescriptionPair = new ArrayList();
 								this.dataTypeAndDescriptionPair.Add(dataType);
 								this.dataTypeAndDescriptionPair.Add(dataTypeDescription);
-								list1.Add(this.dataTypeAndDescriptionPair);
+								descriptionList.Add(this.dataTypeAndDescriptionPair);
 							}
 							oldReader.MoveToFirstAttribute();
 							while(oldReader.Name != "name") 
@@ -391,7 +391,7 @@ namespace XAMLEditor.Data
 							if(oldReader.Name == "name") 
 							{
 								dataTypeName = oldReader.Value;
-								list2.Add(dataTypeName);
+								memberList.Add(dataTypeName);
 								dataTypeFound++;
 							}
 
@@ -407,7 +407,7 @@ namespace XAMLEditor.Data
 								this.dataTypeAndDescriptionPair = new ArrayList();
 								this.dataTypeAndDescriptionPair.Add(dataTypeName);
 								this.dataTypeAndDescriptionPair.Add(dataTypeDescription);
-								list1.Add(this.dataTypeAndDescriptionPair);
+								descriptionList.Add(this.dataTypeAndDescriptionPair);
 							}
 
 							oldReader.Read();
@@ -436,18 +436,18 @@ namespace XAMLEditor.Data
 					// The first entry is taken out before sorting and put back after, so the
 					// type's own header stays first while its members are sorted without regard to
 					// case. For example, [Brush, red, Blue] becomes [Brush, Blue, red].
-					if(list2.Count > 0) 
+					if(memberList.Count > 0) 
 					{
 						try
 						{
-							string temp1 = (string)list2[0];
-							list2.RemoveAt(0);
-							list2.Sort(dtc);
-							list2.Insert(0,temp1);
-							ArrayList temp2 = (ArrayList)list1[0];
-							list1.RemoveAt(0);
-							list1.Sort(dtlc);
-							list1.Insert(0,temp2);
+							string typeName = (string)memberList[0];
+							memberList.RemoveAt(0);
+							memberList.Sort(dtc);
+							memberList.Insert(0,typeName);
+							ArrayList typeDescription = (ArrayList)descriptionList[0];
+							descriptionList.RemoveAt(0);
+							descriptionList.Sort(dtlc);
+							descriptionList.Insert(0,typeDescription);
 						}
 						catch(System.InvalidOperationException e)
 						{
@@ -456,8 +456,8 @@ namespace XAMLEditor.Data
 						}	
 						finally
 						{
-							this.dataTypes.Add(list2);
-							this.dataTypeDescriptions.Add(list1);
+							this.dataTypes.Add(memberList);
+							this.dataTypeDescriptions.Add(descriptionList);
 							dataTypeAdded = true;
 						}
 					}
@@ -471,10 +471,10 @@ namespace XAMLEditor.Data
 			}
 			finally
 			{
-				// When an exception ends the reading part-way, list2 is still saved if it holds
-				// something, but its list1 is not, so the two collections can differ in length.
-				if( !dataTypeAdded && list2 != null && list2.Count > 0 )
-					this.dataTypes.Add(list2);
+				// When an exception ends the reading part-way, memberList is still saved if it holds
+				// something, but its descriptionList is not, so the two collections can differ in length.
+				if( !dataTypeAdded && memberList != null && memberList.Count > 0 )
+					this.dataTypes.Add(memberList);
 				if(copyReader != null) copyReader.Close();
 				if(oldReader != null) oldReader.Close();
 			}
@@ -790,35 +790,35 @@ namespace XAMLEditor.Data
 	
 			if(itemType == formType.ATTRIBUTE) 
 			{
-				elements.attributeRow row1 = (XAMLEditor.xml.elements.attributeRow)this.elStruct.attribute.NewRow();
+				elements.attributeRow newRow = (XAMLEditor.xml.elements.attributeRow)this.elStruct.attribute.NewRow();
 
-				row1.comment = tagAttributes.getComment();
-				row1.name = tagAttributes.getName();
-				row1.type = tagAttributes.getType();
+				newRow.comment = tagAttributes.getComment();
+				newRow.name = tagAttributes.getName();
+				newRow.type = tagAttributes.getType();
 				
-				XAMLEditor.xml.elements.attributeRow row2;
+				XAMLEditor.xml.elements.attributeRow row;
 				int id = getElementID(element);
 				// ItemArray returns a copy, so this assignment does not change the row; the link
 				// comes from setting elementRow on the next line.
-				row1.ItemArray[this.attributeElementIDColumn] = id;
+				newRow.ItemArray[this.attributeElementIDColumn] = id;
 				// The row of the element table is found by position, using the element id, so ids
 				// must match row positions.
-				row1.elementRow = (elements.elementRow)this.elStruct.element.Rows[getElementID(element)];
+				newRow.elementRow = (elements.elementRow)this.elStruct.element.Rows[getElementID(element)];
 
 				bool inserted = false;
 				for(int x = 0; x < this.elStruct.attribute.Rows.Count; x++)
 				{
-					row2 = (XAMLEditor.xml.elements.attributeRow)this.elStruct.attribute.Rows[x];
+					row = (XAMLEditor.xml.elements.attributeRow)this.elStruct.attribute.Rows[x];
 					
-					if((int)row2[this.attributeElementIDColumn] >= id)
+					if((int)row[this.attributeElementIDColumn] >= id)
 					{
 						if(op == operationType.INSERT)
 						{
-							this.elStruct.attribute.Rows.InsertAt(row1,x);
+							this.elStruct.attribute.Rows.InsertAt(newRow,x);
 							inserted = true;
 							break;
 						}
-						else if(op == operationType.DELETE && (int)row2[this.attributeElementIDColumn] == id && row2.name == row1.name) 
+						else if(op == operationType.DELETE && (int)row[this.attributeElementIDColumn] == id && row.name == newRow.name) 
 						{
 							this.elStruct.attribute.Rows.RemoveAt(x);
 							break;
@@ -826,35 +826,35 @@ namespace XAMLEditor.Data
 					}
 				}
 				// The rows of the last element, or of one with none yet, go at the end.
-				if(op == operationType.INSERT && !inserted) this.elStruct.attribute.Rows.Add(row1);
+				if(op == operationType.INSERT && !inserted) this.elStruct.attribute.Rows.Add(newRow);
 			}
 			else if(itemType == formType.PROPERTY) 
 			{
-				elements.propertyRow row1 = (XAMLEditor.xml.elements.propertyRow)this.elStruct.property.NewRow();
+				elements.propertyRow newRow = (XAMLEditor.xml.elements.propertyRow)this.elStruct.property.NewRow();
 
-				row1.comment = tagAttributes.getComment();
-				row1.name = tagAttributes.getName();
-				row1.type = tagAttributes.getType();
+				newRow.comment = tagAttributes.getComment();
+				newRow.name = tagAttributes.getName();
+				newRow.type = tagAttributes.getType();
 				
-				XAMLEditor.xml.elements.propertyRow row2;
+				XAMLEditor.xml.elements.propertyRow row;
 				int id = getElementID(element);
-				row1.ItemArray[this.propertyElementIDColumn] = id;
-				row1.elementRow = (elements.elementRow)this.elStruct.element.Rows[getElementID(element)];
+				newRow.ItemArray[this.propertyElementIDColumn] = id;
+				newRow.elementRow = (elements.elementRow)this.elStruct.element.Rows[getElementID(element)];
 
 				bool inserted = false;
 				for(int x = 0; x < this.elStruct.property.Rows.Count; x++)
 				{
-					row2 = (XAMLEditor.xml.elements.propertyRow)this.elStruct.property.Rows[x];
+					row = (XAMLEditor.xml.elements.propertyRow)this.elStruct.property.Rows[x];
 					
-					if((int)row2[this.propertyElementIDColumn] >= id)
+					if((int)row[this.propertyElementIDColumn] >= id)
 					{
 						if(op == operationType.INSERT)
 						{
-							this.elStruct.property.Rows.InsertAt(row1,x);
+							this.elStruct.property.Rows.InsertAt(newRow,x);
 							inserted = true;
 							break;
 						}
-						else if(op == operationType.DELETE && (int)row2[this.propertyElementIDColumn] == id && row2.name == row1.name) 
+						else if(op == operationType.DELETE && (int)row[this.propertyElementIDColumn] == id && row.name == newRow.name) 
 						{
 							this.elStruct.property.Rows.RemoveAt(x);
 							break;
@@ -862,7 +862,7 @@ namespace XAMLEditor.Data
 					}
 				}
 				// The rows of the last element, or of one with none yet, go at the end.
-				if(op == operationType.INSERT && !inserted) this.elStruct.property.Rows.Add(row1);
+				if(op == operationType.INSERT && !inserted) this.elStruct.property.Rows.Add(newRow);
 			}
 			
 			// Every change is written back to elements.xml at once.
@@ -1159,9 +1159,9 @@ namespace XAMLEditor.Data
 			if(ID >= 0) 
 			{
 
-				for(int ctr1=0;ctr1<numberOfRows;ctr1++)
+				for(int ctr=0;ctr<numberOfRows;ctr++)
 				{
-					DataRow row = table.Rows[ctr1];
+					DataRow row = table.Rows[ctr];
 					int elementIDInRow = Convert.ToInt32(row[tableElementIDColumn]);
 	
 					if(elementIDInRow == ID)
@@ -1216,9 +1216,9 @@ namespace XAMLEditor.Data
 
 				
 
-				for(int ctr1=0;ctr1<count;ctr1++)
+				for(int ctr=0;ctr<count;ctr++)
 				{
-					DataRow row = table.Rows[ctr1];
+					DataRow row = table.Rows[ctr];
 					if(Convert.ToInt32(row[elementIDColumn]) == ID) temp = temp + row[nameColumn].ToString()+",";
 				}
 			}
@@ -1241,9 +1241,9 @@ namespace XAMLEditor.Data
 				DataRowCollection rows = this.elStruct.parent.Rows;
 				int count = rows.Count;
 
-				for(int ctr1=0;ctr1<count;ctr1++)
+				for(int ctr=0;ctr<count;ctr++)
 				{
-					DataRow row = rows[ctr1];
+					DataRow row = rows[ctr];
 					if(Convert.ToInt32(row[this.parentElementIDColumn]) == ID)
 					{
 						temp = row[this.parentNameColumn].ToString();

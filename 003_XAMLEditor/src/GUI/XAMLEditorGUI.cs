@@ -1234,7 +1234,7 @@ namespace XAMLEditor.GUI
 		private bool searchElements (string element)
 		{
 			bool found = false;
-			bool found2 = false;
+			bool isCodeBlockItem = false;
 
 			string elementToCheck = "";
 
@@ -1255,9 +1255,9 @@ namespace XAMLEditor.GUI
 				// never reported, but they still count as not found.
 				if (BAcheckBox.Checked)
 				{
-					found2 = checkForCodeBlockItem(element);
+					isCodeBlockItem = checkForCodeBlockItem(element);
 
-					if (!found2)
+					if (!isCodeBlockItem)
 					{
 						string theError = "Element " + element + " was not found to be a legitimate element. Please check the spelling. Properties of this element will not be displayed. To turn this message off uncheck the Build Assist check box.";
 						this.SLtextBox.Text = theError;
@@ -1420,8 +1420,8 @@ namespace XAMLEditor.GUI
 		public void LoadPreferences (object sender, System.EventArgs e)
 		{
 
-			string sender1 = "";
-			try{sender1 = (string) sender;} catch{}
+			string senderTag = "";
+			try{senderTag = (string) sender;} catch{}
 			string line = ""; string key = ""; string value = ""; 
 			int middle = 0;	int lineLength = 0;
 
@@ -1444,7 +1444,7 @@ namespace XAMLEditor.GUI
 
 						// With no sender tag, every known key is applied. The tag "numButtons"
 						// applies only the button count. An unknown key is ignored.
-						if ("" == sender1 || sender1 == null)
+						if ("" == senderTag || senderTag == null)
 						{
 							int colorInt = 0;
 
@@ -1515,7 +1515,7 @@ namespace XAMLEditor.GUI
 						
 						} // end of if
 
-						else if ("numButtons" == sender1 && key == "comboBoxButtonCount.SelectedItem")
+						else if ("numButtons" == senderTag && key == "comboBoxButtonCount.SelectedItem")
 						{
 							this.comboBoxButtonCount.SelectedItem = value;
 							this.numButtons = Convert.ToInt32 (value);
@@ -2529,11 +2529,7 @@ namespace XAMLEditor.GUI
 
 			this.richTextBox.SelectionStart = 0;
 			this.richTextBox.SelectionLength = lineStartIndex;
-			string returnString2 = this.richTextBox.Text.Substring(0, lineStartIndex);
-
-			// Put the text returned by make element menu in the text area.
-
-			returnString = returnString2;
+			returnString = this.richTextBox.Text.Substring(0, lineStartIndex);
 
 			// Check the index of the current cursor position versus the
 			// start of the file.
@@ -3057,7 +3053,7 @@ namespace XAMLEditor.GUI
 		private void splitterWidthChanged(object sender, System.EventArgs e)
 		{
 			// Combo entries are "1" to "10".
-			splitter1.Width = (int) System.Convert.ToInt16(this.splitterWidthComboBox.SelectedItem);
+			splitter1.Width = System.Convert.ToInt16(this.splitterWidthComboBox.SelectedItem);
 			splitter1.Update();
 			this.SLtextBox.Text = "Changed splitter width to " + splitter1.Width + " .";
 		}

@@ -737,8 +737,8 @@ namespace XAMLEditor.Middleware
                     }
                     catch
                     {
-                        MouseEventHandler button1 = (MouseEventHandler) ButtonEHlist[i];
-                        button.MouseDown -= button1;
+                        MouseEventHandler mouseHandler = (MouseEventHandler) ButtonEHlist[i];
+                        button.MouseDown -= mouseHandler;
                     }
                 }
 
@@ -779,8 +779,7 @@ namespace XAMLEditor.Middleware
                 {
                     comment = "This button will load the menu one level above the " +
                         "present level.";
-                    ToolTip toolTip1 = (ToolTip) ToolTips[i];
-                    toolTip1.SetToolTip(button, comment);
+                    tips.SetToolTip(button, comment);
                 }
                 else
                 {
@@ -789,7 +788,7 @@ namespace XAMLEditor.Middleware
                     //max length of comment tips before we put in a hardcoded return
                     int maxLength = 60;
                     int removeIndex;
-                    int counter2 = 1;
+                    int lineCount = 1;
 
                     try
                     {
@@ -797,7 +796,7 @@ namespace XAMLEditor.Middleware
                         {
                             if (comment.Length > maxLength)
                             {
-                                removeIndex = maxLength * counter2++;
+                                removeIndex = maxLength * lineCount++;
                                 int replaceIndex = comment.IndexOf(" ", removeIndex, comment.Length - removeIndex);
                                 comment = comment.Insert(replaceIndex, Environment.NewLine);
                             }
