@@ -10,7 +10,7 @@ namespace XAMLBrowser
 		#region Data Members.
 
 		private Stack _backStack = new Stack();
-		private Stack _forewardStack = new Stack();
+		private Stack _forwardStack = new Stack();
 		
 		private MRUItem _item;
 
@@ -30,7 +30,7 @@ namespace XAMLBrowser
 			}
 
 			_lastItem = item;
-			_forewardStack.Clear();
+			_forwardStack.Clear();
 		}
 
 		/// <summary>
@@ -41,7 +41,7 @@ namespace XAMLBrowser
 				return;
 			}
 			if(_lastItem != null) {
-				_forewardStack.Push(_lastItem);
+				_forwardStack.Push(_lastItem);
 			}
 
 			_item = _backStack.Pop() as MRUItem;
@@ -57,14 +57,14 @@ namespace XAMLBrowser
 		/// On the last page nothing changes.
 		/// </summary>
 		public void GoForward() {
-			if(_forewardStack.Count == 0) {
+			if(_forwardStack.Count == 0) {
 				return;
 			}
 			if(_lastItem != null) {
 				_backStack.Push(_lastItem);	
 			}
 
-			_item = _forewardStack.Pop() as MRUItem;
+			_item = _forwardStack.Pop() as MRUItem;
 			_lastItem = _item;
 
 			ChangingURL(true);

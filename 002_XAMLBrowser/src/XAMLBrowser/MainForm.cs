@@ -125,7 +125,6 @@ namespace XAMLBrowser
 		private void MenuItemFavoritesGo_Click(Object sender, EventArgs ea)
 		{
 			FavoriteMenuItem item = (FavoriteMenuItem)sender;
-			String url = item.url;
 
 			try
 			{
@@ -1002,7 +1001,6 @@ namespace XAMLBrowser
 			try
 			{
 				ChangeURL(of.FileName);
-				String fileName = of.FileName;
 			}
 			catch(Exception ioe)
 			{
@@ -1088,8 +1086,6 @@ namespace XAMLBrowser
 			String caption = rm.GetString("VelvotoXAMLBrowser");
 			if(e.KeyCode == Keys.Enter)
 			{
-				String url = mruListBox.Text;
-				
 				try
 				{
 					ChangeURL(mruListBox.Text);				
@@ -1108,9 +1104,8 @@ namespace XAMLBrowser
 				_mruManager.GoBack();
 				AddItemToListBox(xamlViewControl.Visible ? xamlViewControl.src : webBrowser.LocationURL);
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				ex.ToString();
 			}
 		}
 
@@ -1121,9 +1116,8 @@ namespace XAMLBrowser
 				_mruManager.GoForward();
 				AddItemToListBox(xamlViewControl.Visible ? xamlViewControl.src : webBrowser.LocationURL);
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				ex.ToString();
 			}
 		}
 
@@ -1133,9 +1127,8 @@ namespace XAMLBrowser
 			{
 				_mruManager.Refresh();
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				ex.ToString();
 			}
 		}
 
@@ -1257,8 +1250,7 @@ namespace XAMLBrowser
 
 		private float ValueInAvalonUnits(float value)
 		{			
-			float actual = value / (xamlViewControl.Zoom * xamlViewControl.StretchedToFitRatio);
-			return actual;
+			return value / (xamlViewControl.Zoom * xamlViewControl.StretchedToFitRatio);
 		}
 
 		private void CenterOnZoom(float x, float y)

@@ -96,7 +96,7 @@ namespace XAMLBrowser
 			// i must lie in 0..FavoritesCount-1.
 			if(favorites[i].GetType()==typeof(Link))
 			{
-				return (Link)favorites[i];
+				return favorites[i];
 			}		
 			return null;
 		}
